@@ -1,0 +1,407 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+namespace ObraLio.MemberPages.TeacherPages
+{
+    public partial class Hodnotenie : System.Web.UI.Page
+    {
+        protected void load_data()
+        {
+            DBClassDataContext databaza = new DBClassDataContext();
+
+            var prvak = Expression.Parameter(typeof(RiesenieDB), "r");
+            string noresult = "Daným kritériám nevyhovujú žiadne riešenia.";
+            string used = "Deadline etapy: ";
+            string la = " ";
+
+            Expression<Func<RiesenieDB, object>> orderBy;
+            Expression<Func<RiesenieDB, DateTime>> orderBy2;
+            Expression<Func<RiesenieDB, double>> orderBy3;
+
+            switch (RadioButtonList1.SelectedValue)
+            {
+                case "Username":
+                case "Opravil":
+                    orderBy = Expression.Lambda<Func<RiesenieDB, object>>(Expression.Property(prvak, RadioButtonList1.SelectedValue), prvak);
+                    if (CheckBox4.Checked == true)
+                    {
+                        
+                            var query = databaza.RiesenieDBs.
+                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderByDescending(orderBy).
+                            Select(r => new {r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis , r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta});
+                        
+                        if (query.Count() > 0)
+                        {
+                            riesenieDiv.Visible = true;
+                            Label7.Text = used;
+                            Label5.Text = query.First().Deadline.ToString();
+                            Label8.Text = la;
+                            DataList1.DataSource = query;
+                            DataList1.DataBind();
+                        }
+                        else
+                        {
+                            Label8.Text = noresult;
+                            DataList1.DataSource = query;
+                            DataList1.DataBind();
+                        }
+                    }
+                    else
+                    {
+                        var query2 = databaza.RiesenieDBs.
+                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderBy(orderBy).
+                            Select(r => new { r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis, r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
+                        if (query2.Count() > 0)
+                        {
+                            riesenieDiv.Visible = true;
+                            Label7.Text = used;
+                            Label5.Text = query2.First().Deadline.ToString();
+                            Label8.Text = la;
+                            DataList1.DataSource = query2;
+                            DataList1.DataBind();
+                        }
+                        else
+                        {
+                            Label8.Text = noresult;
+                            DataList1.DataSource = query2;
+                            DataList1.DataBind();
+                        }
+                    }
+                    break;
+                case "aspnet_User.LastName":
+                    if (CheckBox4.Checked == true)
+                    {
+                        
+                            var query3 = databaza.RiesenieDBs.
+                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderByDescending(r => r.aspnet_User.LastName).
+                            Select(r => new {r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis , r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
+                        
+                        if (query3.Count() > 0)
+                        {
+                            riesenieDiv.Visible = true;
+                            Label7.Text = used;
+                            Label5.Text = query3.First().Deadline.ToString();
+                            Label8.Text = la;
+                            DataList1.DataSource = query3;
+                            DataList1.DataBind();
+                        }
+                        else
+                        {
+                            Label8.Text = noresult;
+                            DataList1.DataSource = query3;
+                            DataList1.DataBind();
+                        }
+                    }
+                    else
+                    {
+                        var query3 = databaza.RiesenieDBs.
+                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderBy(r => r.aspnet_User.LastName).
+                            Select(r => new { r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis, r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
+                        if (query3.Count() > 0)
+                        {
+                            riesenieDiv.Visible = true;
+                            Label7.Text = used;
+                            Label5.Text = query3.First().Deadline.ToString();
+                            Label8.Text = la;
+                            DataList1.DataSource = query3;
+                            DataList1.DataBind();
+                        }
+                        else
+                        {
+                            Label8.Text = noresult;
+                            DataList1.DataSource = query3;
+                            DataList1.DataBind();
+                        }
+                    }
+                    break;
+                case "aspnet_User1.LastName":
+                    if (CheckBox4.Checked == true)
+                    {
+                        
+                            var query3 = databaza.RiesenieDBs.
+                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderByDescending(r => r.aspnet_User1.LastName).
+                            Select(r => new {r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis , r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
+                        
+                        if (query3.Count() > 0)
+                        {
+                            riesenieDiv.Visible = true;
+                            Label7.Text = used;
+                            Label5.Text = query3.First().Deadline.ToString();
+                            Label8.Text = la;
+                            DataList1.DataSource = query3;
+                            DataList1.DataBind();
+                        }
+                        else
+                        {
+                            Label8.Text = noresult;
+                            DataList1.DataSource = query3;
+                            DataList1.DataBind();
+                        }
+                    }
+                    else
+                    {
+                        var query3 = databaza.RiesenieDBs.
+                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderBy(r => r.aspnet_User1.LastName).
+                            Select(r => new { r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis, r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
+                        if (query3.Count() > 0)
+                        {
+                            riesenieDiv.Visible = true;
+                            Label7.Text = used;
+                            Label5.Text = query3.First().Deadline.ToString();
+                            Label8.Text = la;
+                            DataList1.DataSource = query3;
+                            DataList1.DataBind();
+                        }
+                        else
+                        {
+                            Label8.Text = noresult;
+                            DataList1.DataSource = query3;
+                            DataList1.DataBind();
+                        }
+                    }
+                    break;
+                case "Cas":
+                    orderBy2 = Expression.Lambda<Func<RiesenieDB, DateTime>>(Expression.Property(prvak, RadioButtonList1.SelectedValue), prvak);
+                    if (CheckBox4.Checked == true)
+                    {
+                        
+                            var query4 = databaza.RiesenieDBs.
+                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderByDescending(orderBy2).
+                            Select(r => new {r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis , r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
+                        
+                        if (query4.Count() > 0)
+                        {
+                            riesenieDiv.Visible = true;
+                            Label7.Text = used;
+                            Label5.Text = query4.First().Deadline.ToString();
+                            Label8.Text = la;
+                            DataList1.DataSource = query4;
+                            DataList1.DataBind();
+                        }
+                        else
+                        {
+                            Label8.Text = noresult;
+                            DataList1.DataSource = query4;
+                            DataList1.DataBind();
+                        }
+                    }
+                    else
+                    {
+                        var query4 = databaza.RiesenieDBs.
+                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderBy(orderBy2).
+                            Select(r => new { r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis, r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
+                        if (query4.Count() > 0)
+                        {
+                            riesenieDiv.Visible = true;
+                            Label7.Text = used;
+                            Label5.Text = query4.First().Deadline.ToString();
+                            Label8.Text = la;
+                            DataList1.DataSource = query4;
+                            DataList1.DataBind();
+                        }
+                        else
+                        {
+                            Label8.Text = noresult;
+                            DataList1.DataSource = query4;
+                            DataList1.DataBind();
+                        }
+                    }
+                    break;
+                case "Body":
+                    orderBy3 = Expression.Lambda<Func<RiesenieDB, double>>(Expression.Property(prvak, RadioButtonList1.SelectedValue), prvak);
+                    if (CheckBox4.Checked == true)
+                    {
+                        
+                            var query5 = databaza.RiesenieDBs.
+                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderByDescending(orderBy3).
+                            Select(r => new {r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis , r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
+                        
+                        if (query5.Count() > 0)
+                        {
+                            riesenieDiv.Visible = true;
+                            Label7.Text = used;
+                            Label5.Text = query5.First().Deadline.ToString();
+                            Label8.Text = la;
+                            DataList1.DataSource = query5;
+                            DataList1.DataBind();
+                        }
+                        else
+                        {
+                            Label8.Text = noresult;
+                            DataList1.DataSource = query5;
+                            DataList1.DataBind();
+                        }
+                    }
+                    else
+                    {
+                        var query5 = databaza.RiesenieDBs.
+                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderBy(orderBy3).
+                            Select(r => new { r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis, r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
+                        if (query5.Count() > 0)
+                        {
+                            riesenieDiv.Visible = true;
+                            Label7.Text = used;
+                            Label5.Text = query5.First().Deadline.ToString();
+                            Label8.Text = la;
+                            DataList1.DataSource = query5;
+                            DataList1.DataBind();
+                        }
+                        else
+                        {
+                            Label8.Text = noresult;
+                            DataList1.DataSource = query5;
+                            DataList1.DataBind();
+                        }
+                    }
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!this.Page.IsPostBack)
+            {
+                DropDownList1_SelectedIndexChanged(sender, e);
+            }
+        }
+        protected void DataList1_EditCommand(object source, DataListCommandEventArgs e)
+        {
+            this.DataList1.EditItemIndex = e.Item.ItemIndex;
+            load_data();
+        }
+
+        protected void DataList1_CancelCommand(object source, DataListCommandEventArgs e)
+        {
+            this.DataList1.EditItemIndex = -1;
+            load_data();
+        }
+
+        protected void DataList1_DeleteCommand(object source, DataListCommandEventArgs e)
+        {
+            DBClassDataContext databaza = new DBClassDataContext();
+            string riesenieid = DataList1.DataKeys[e.Item.ItemIndex].ToString();
+            var query = databaza.RiesenieDBs.Where(r => r.RiesenieId.ToString() == riesenieid).First();
+
+            databaza.RiesenieDBs.DeleteOnSubmit(query);
+            databaza.SubmitChanges();
+
+            this.DataList1.EditItemIndex = -1;
+            load_data();
+
+        }
+
+        protected void DataList1_UpdateCommand(object source, DataListCommandEventArgs e)
+        {
+            CompareValidator ValidatorId = (CompareValidator)e.Item.FindControl("CompareValidator1");
+            ValidatorId.Validate();
+            if (ValidatorId.IsValid == true)
+            {
+
+                string riesenieid = DataList1.DataKeys[e.Item.ItemIndex].ToString();
+
+                string userName = ((Label)e.Item.FindControl("UserNameLabel")).Text;
+                string newpoints = ((TextBox)e.Item.FindControl("TextBox1")).Text;
+                bool lock1 = ((CheckBox)e.Item.FindControl("CheckBox1")).Checked;
+
+                DBClassDataContext databaza = new DBClassDataContext();
+
+                var query = databaza.RiesenieDBs.Where(r => r.RiesenieId.ToString() == riesenieid).First();
+                query.Body = Convert.ToDouble(newpoints);
+                query.Uzamknute = lock1;
+                query.Opravil = User.Identity.Name;
+                query.Opravene = true;
+
+                databaza.SubmitChanges();
+
+                var query2 = databaza.RiesenieDBs.Where(r => r.UserName == userName && r.Etapa.PredmetId.ToString() == this.DropDownList1.SelectedValue);
+
+                double number = 0;
+                foreach (RiesenieDB item in query2)
+                {
+                    number = number + item.Body;
+                }
+
+                var query3 = databaza.StudentPredmets.Where(r => r.UserName == userName && r.PredmetId.ToString() == this.DropDownList1.SelectedValue).First();
+
+                query3.Body = number;
+
+                databaza.SubmitChanges();
+
+                this.DataList1.EditItemIndex = -1;
+
+                load_data();
+            }
+        }
+
+        protected void DropDownList2_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.load_data();
+        }
+
+        protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            DBClassDataContext databaza = new DBClassDataContext();
+
+            var query = from r in databaza.Etapas 
+                        where r.PredmetId.ToString() == this.DropDownList1.SelectedValue
+                        select r;
+            Label5.Text = " ";
+            if (query.Count() > 0)
+            {
+                Label6.Text = "Vyberte si etapu:";
+
+                DropDownList2.Visible = true;
+
+                DropDownList2.DataSource = query;
+                DropDownList2.DataTextField = "Nazov";
+                DropDownList2.DataValueField = "EtapaId";
+                DropDownList2.DataBind();
+
+                etapaDiv.Visible = true;
+
+                this.DropDownList2_SelectedIndexChanged(sender, e);
+            }
+            else
+            {
+                Label6.Text = "Zatiaľ neexistujú etapy pre tento predmet";
+                DropDownList2.Visible = false;
+                etapaDiv.Visible = false;
+            }
+
+            
+        }
+
+
+
+        protected void DataList1_ItemCommand(object source, DataListCommandEventArgs e)
+        {
+            if (e.CommandName.ToString() == "down")
+            {
+                string id = e.CommandArgument.ToString();
+
+                DBClassDataContext databaza = new DBClassDataContext();
+                RiesenieDB file = databaza.RiesenieDBs.Where(r => r.RiesenieId.ToString() == id).First();
+
+                string filepath = MapPath(file.Cesta);
+                string filename = file.Subor;
+                string ext = System.IO.Path.GetExtension(file.Cesta);
+                string type = file.ContentType;
+
+                Response.AppendHeader("content-disposition", "attachment; filename=" + filename);
+                Response.ContentType = type;
+                Response.WriteFile(filepath);
+                Response.End();
+            }
+        }
+    }
+}

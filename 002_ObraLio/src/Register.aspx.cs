@@ -1,0 +1,22 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Net.Mail;
+
+namespace ObraLio
+{
+    public partial class Register : System.Web.UI.Page
+    {
+        /// <summary>
+        /// Nothing runs on load; registration goes entirely through CreateUserWizard1 on the page.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}
