@@ -1012,5 +1012,772 @@ namespace ObraLio
 			}
 		}
 	}
+	
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.aspnet_Users")]
+	public class aspnet_User : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private System.Guid _UserId;
+		
+		private string _UserName;
+		
+		private string _FirstName;
+		
+		private string _LastName;
+		
+		private string _ShortcutOfClass;
+		
+		private EntitySet<Predmet> _Predmets;
+		
+		private EntitySet<Ziadosti> _Ziadostis;
+		
+		private EntitySet<RiesenieDB> _Riesenies;
+		
+		private EntitySet<RiesenieDB> _RiesenieDBs;
+		
+		private EntitySet<StudentPredmet> _StudentPredmets;
+		
+		public aspnet_User()
+		{
+			this._Predmets = new EntitySet<Predmet>(new Action<Predmet>(this.attach_Predmets), new Action<Predmet>(this.detach_Predmets));
+			this._Ziadostis = new EntitySet<Ziadosti>(new Action<Ziadosti>(this.attach_Ziadostis), new Action<Ziadosti>(this.detach_Ziadostis));
+			this._Riesenies = new EntitySet<RiesenieDB>(new Action<RiesenieDB>(this.attach_Riesenies), new Action<RiesenieDB>(this.detach_Riesenies));
+			this._RiesenieDBs = new EntitySet<RiesenieDB>(new Action<RiesenieDB>(this.attach_RiesenieDBs), new Action<RiesenieDB>(this.detach_RiesenieDBs));
+			this._StudentPredmets = new EntitySet<StudentPredmet>(new Action<StudentPredmet>(this.attach_StudentPredmets), new Action<StudentPredmet>(this.detach_StudentPredmets));
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_UserId", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=true)]
+		public System.Guid UserId
+		{
+			get
+			{
+				return this._UserId;
+			}
+			set
+			{
+				if ((this._UserId != value))
+				{
+					this.SendPropertyChanging();
+					this._UserId = value;
+					this.SendPropertyChanged("UserId");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_UserName", DbType="NVarChar(256) NOT NULL", CanBeNull=false)]
+		public string UserName
+		{
+			get
+			{
+				return this._UserName;
+			}
+			set
+			{
+				if ((this._UserName != value))
+				{
+					this.SendPropertyChanging();
+					this._UserName = value;
+					this.SendPropertyChanged("UserName");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FirstName", DbType="NVarChar(256)")]
+		public string FirstName
+		{
+			get
+			{
+				return this._FirstName;
+			}
+			set
+			{
+				if ((this._FirstName != value))
+				{
+					this.SendPropertyChanging();
+					this._FirstName = value;
+					this.SendPropertyChanged("FirstName");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_LastName", DbType="NVarChar(256)")]
+		public string LastName
+		{
+			get
+			{
+				return this._LastName;
+			}
+			set
+			{
+				if ((this._LastName != value))
+				{
+					this.SendPropertyChanging();
+					this._LastName = value;
+					this.SendPropertyChanged("LastName");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ShortcutOfClass", DbType="NVarChar(256)")]
+		public string ShortcutOfClass
+		{
+			get
+			{
+				return this._ShortcutOfClass;
+			}
+			set
+			{
+				if ((this._ShortcutOfClass != value))
+				{
+					this.SendPropertyChanging();
+					this._ShortcutOfClass = value;
+					this.SendPropertyChanged("ShortcutOfClass");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="aspnet_User_Predmet", Storage="_Predmets", ThisKey="UserName", OtherKey="VeduciName")]
+		public EntitySet<Predmet> Predmets
+		{
+			get
+			{
+				return this._Predmets;
+			}
+			set
+			{
+				this._Predmets.Assign(value);
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="aspnet_User_Ziadosti", Storage="_Ziadostis", ThisKey="UserName", OtherKey="UserName")]
+		public EntitySet<Ziadosti> Ziadostis
+		{
+			get
+			{
+				return this._Ziadostis;
+			}
+			set
+			{
+				this._Ziadostis.Assign(value);
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="aspnet_User_RiesenieDB", Storage="_Riesenies", ThisKey="UserName", OtherKey="UserName")]
+		public EntitySet<RiesenieDB> Riesenies
+		{
+			get
+			{
+				return this._Riesenies;
+			}
+			set
+			{
+				this._Riesenies.Assign(value);
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="aspnet_User_RiesenieDB1", Storage="_RiesenieDBs", ThisKey="UserName", OtherKey="Opravil")]
+		public EntitySet<RiesenieDB> RiesenieDBs
+		{
+			get
+			{
+				return this._RiesenieDBs;
+			}
+			set
+			{
+				this._RiesenieDBs.Assign(value);
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="aspnet_User_StudentPredmet", Storage="_StudentPredmets", ThisKey="UserName", OtherKey="UserName")]
+		public EntitySet<StudentPredmet> StudentPredmets
+		{
+			get
+			{
+				return this._StudentPredmets;
+			}
+			set
+			{
+				this._StudentPredmets.Assign(value);
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+		
+		private void attach_Predmets(Predmet entity)
+		{
+			this.SendPropertyChanging();
+			entity.aspnet_User = this;
+		}
+		
+		private void detach_Predmets(Predmet entity)
+		{
+			this.SendPropertyChanging();
+			entity.aspnet_User = null;
+		}
+		
+		private void attach_Ziadostis(Ziadosti entity)
+		{
+			this.SendPropertyChanging();
+			entity.aspnet_User = this;
+		}
+		
+		private void detach_Ziadostis(Ziadosti entity)
+		{
+			this.SendPropertyChanging();
+			entity.aspnet_User = null;
+		}
+		
+		private void attach_Riesenies(RiesenieDB entity)
+		{
+			this.SendPropertyChanging();
+			entity.aspnet_User = this;
+		}
+		
+		private void detach_Riesenies(RiesenieDB entity)
+		{
+			this.SendPropertyChanging();
+			entity.aspnet_User = null;
+		}
+		
+		private void attach_RiesenieDBs(RiesenieDB entity)
+		{
+			this.SendPropertyChanging();
+			entity.aspnet_User1 = this;
+		}
+		
+		private void detach_RiesenieDBs(RiesenieDB entity)
+		{
+			this.SendPropertyChanging();
+			entity.aspnet_User1 = null;
+		}
+		
+		private void attach_StudentPredmets(StudentPredmet entity)
+		{
+			this.SendPropertyChanging();
+			entity.aspnet_User = this;
+		}
+		
+		private void detach_StudentPredmets(StudentPredmet entity)
+		{
+			this.SendPropertyChanging();
+			entity.aspnet_User = null;
+		}
+	}
+	
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.aspnet_Membership")]
+	public class aspnet_Membership : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private System.Guid _UserId;
+		
+		private string _Email;
+		
+		public aspnet_Membership()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_UserId", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=true)]
+		public System.Guid UserId
+		{
+			get
+			{
+				return this._UserId;
+			}
+			set
+			{
+				if ((this._UserId != value))
+				{
+					this.SendPropertyChanging();
+					this._UserId = value;
+					this.SendPropertyChanged("UserId");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Email", DbType="NVarChar(256)")]
+		public string Email
+		{
+			get
+			{
+				return this._Email;
+			}
+			set
+			{
+				if ((this._Email != value))
+				{
+					this.SendPropertyChanging();
+					this._Email = value;
+					this.SendPropertyChanged("Email");
+				}
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+	
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.StudentPredmet")]
+	public class StudentPredmet : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private System.Guid _PredmetStudentId;
+		
+		private System.Guid _PredmetId;
+		
+		private string _UserName;
+		
+		private bool _Potvrdene;
+		
+		private bool _ZasielanieEmail;
+		
+		private double _Body;
+		
+		private EntityRef<Predmet> _Predmet;
+		
+		private EntityRef<aspnet_User> _aspnet_User;
+		
+		public StudentPredmet()
+		{
+			this._Predmet = default(EntityRef<Predmet>);
+			this._aspnet_User = default(EntityRef<aspnet_User>);
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PredmetStudentId", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=true)]
+		public System.Guid PredmetStudentId
+		{
+			get
+			{
+				return this._PredmetStudentId;
+			}
+			set
+			{
+				if ((this._PredmetStudentId != value))
+				{
+					this.SendPropertyChanging();
+					this._PredmetStudentId = value;
+					this.SendPropertyChanged("PredmetStudentId");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PredmetId", DbType="UniqueIdentifier NOT NULL")]
+		public System.Guid PredmetId
+		{
+			get
+			{
+				return this._PredmetId;
+			}
+			set
+			{
+				if ((this._PredmetId != value))
+				{
+					if (this._Predmet.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._PredmetId = value;
+					this.SendPropertyChanged("PredmetId");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_UserName", DbType="NVarChar(256) NOT NULL", CanBeNull=false)]
+		public string UserName
+		{
+			get
+			{
+				return this._UserName;
+			}
+			set
+			{
+				if ((this._UserName != value))
+				{
+					if (this._aspnet_User.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._UserName = value;
+					this.SendPropertyChanged("UserName");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Potvrdene", DbType="Bit NOT NULL")]
+		public bool Potvrdene
+		{
+			get
+			{
+				return this._Potvrdene;
+			}
+			set
+			{
+				if ((this._Potvrdene != value))
+				{
+					this.SendPropertyChanging();
+					this._Potvrdene = value;
+					this.SendPropertyChanged("Potvrdene");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ZasielanieEmail", DbType="Bit NOT NULL")]
+		public bool ZasielanieEmail
+		{
+			get
+			{
+				return this._ZasielanieEmail;
+			}
+			set
+			{
+				if ((this._ZasielanieEmail != value))
+				{
+					this.SendPropertyChanging();
+					this._ZasielanieEmail = value;
+					this.SendPropertyChanged("ZasielanieEmail");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Body", DbType="Float NOT NULL")]
+		public double Body
+		{
+			get
+			{
+				return this._Body;
+			}
+			set
+			{
+				if ((this._Body != value))
+				{
+					this.SendPropertyChanging();
+					this._Body = value;
+					this.SendPropertyChanged("Body");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Predmet_StudentPredmet", Storage="_Predmet", ThisKey="PredmetId", OtherKey="PredmetId", IsForeignKey=true, DeleteOnNull=true, DeleteRule="CASCADE")]
+		public Predmet Predmet
+		{
+			get
+			{
+				return this._Predmet.Entity;
+			}
+			set
+			{
+				Predmet previousValue = this._Predmet.Entity;
+				if (((previousValue != value) 
+							|| (this._Predmet.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._Predmet.Entity = null;
+						previousValue.StudentPredmets.Remove(this);
+					}
+					this._Predmet.Entity = value;
+					if ((value != null))
+					{
+						value.StudentPredmets.Add(this);
+						this._PredmetId = value.PredmetId;
+					}
+					else
+					{
+						this._PredmetId = default(System.Guid);
+					}
+					this.SendPropertyChanged("Predmet");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="aspnet_User_StudentPredmet", Storage="_aspnet_User", ThisKey="UserName", OtherKey="UserName", IsForeignKey=true)]
+		public aspnet_User aspnet_User
+		{
+			get
+			{
+				return this._aspnet_User.Entity;
+			}
+			set
+			{
+				aspnet_User previousValue = this._aspnet_User.Entity;
+				if (((previousValue != value) 
+							|| (this._aspnet_User.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._aspnet_User.Entity = null;
+						previousValue.StudentPredmets.Remove(this);
+					}
+					this._aspnet_User.Entity = value;
+					if ((value != null))
+					{
+						value.StudentPredmets.Add(this);
+						this._UserName = value.UserName;
+					}
+					else
+					{
+						this._UserName = default(string);
+					}
+					this.SendPropertyChanged("aspnet_User");
+				}
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+	
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Novinka")]
+	public class Novinka : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private System.Guid _Id;
+		
+		private System.DateTime _Cas;
+		
+		private string _Nadpis;
+		
+		private string _Text;
+		
+		private System.Guid _PredmetId;
+		
+		private bool _LenUcitelom;
+		
+		private EntityRef<Predmet> _Predmet;
+		
+		public Novinka()
+		{
+			this._Predmet = default(EntityRef<Predmet>);
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=true)]
+		public System.Guid Id
+		{
+			get
+			{
+				return this._Id;
+			}
+			set
+			{
+				if ((this._Id != value))
+				{
+					this.SendPropertyChanging();
+					this._Id = value;
+					this.SendPropertyChanged("Id");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Cas", DbType="DateTime NOT NULL")]
+		public System.DateTime Cas
+		{
+			get
+			{
+				return this._Cas;
+			}
+			set
+			{
+				if ((this._Cas != value))
+				{
+					this.SendPropertyChanging();
+					this._Cas = value;
+					this.SendPropertyChanged("Cas");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Nadpis", DbType="NVarChar(256)")]
+		public string Nadpis
+		{
+			get
+			{
+				return this._Nadpis;
+			}
+			set
+			{
+				if ((this._Nadpis != value))
+				{
+					this.SendPropertyChanging();
+					this._Nadpis = value;
+					this.SendPropertyChanged("Nadpis");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Text", DbType="NVarChar(MAX)")]
+		public string Text
+		{
+			get
+			{
+				return this._Text;
+			}
+			set
+			{
+				if ((this._Text != value))
+				{
+					this.SendPropertyChanging();
+					this._Text = value;
+					this.SendPropertyChanged("Text");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PredmetId", DbType="UniqueIdentifier NOT NULL")]
+		public System.Guid PredmetId
+		{
+			get
+			{
+				return this._PredmetId;
+			}
+			set
+			{
+				if ((this._PredmetId != value))
+				{
+					if (this._Predmet.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._PredmetId = value;
+					this.SendPropertyChanged("PredmetId");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_LenUcitelom", DbType="Bit NOT NULL")]
+		public bool LenUcitelom
+		{
+			get
+			{
+				return this._LenUcitelom;
+			}
+			set
+			{
+				if ((this._LenUcitelom != value))
+				{
+					this.SendPropertyChanging();
+					this._LenUcitelom = value;
+					this.SendPropertyChanged("LenUcitelom");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Predmet_Novinka", Storage="_Predmet", ThisKey="PredmetId", OtherKey="PredmetId", IsForeignKey=true)]
+		public Predmet Predmet
+		{
+			get
+			{
+				return this._Predmet.Entity;
+			}
+			set
+			{
+				Predmet previousValue = this._Predmet.Entity;
+				if (((previousValue != value) 
+							|| (this._Predmet.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._Predmet.Entity = null;
+						previousValue.Novinkas.Remove(this);
+					}
+					this._Predmet.Entity = value;
+					if ((value != null))
+					{
+						value.Novinkas.Add(this);
+						this._PredmetId = value.PredmetId;
+					}
+					else
+					{
+						this._PredmetId = default(System.Guid);
+					}
+					this.SendPropertyChanged("Predmet");
+				}
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
 }
 #pragma warning restore 1591

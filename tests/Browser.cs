@@ -1,0 +1,98 @@
+using System.Net;
+using AngleSharp.Dom;
+using AngleSharp.Html.Dom;
+using AngleSharp.Html.Parser;
+
+namespace ObraLio.Tests;
+
+/// <summary>
+/// Talks to the running site as a browser would: keeps cookies, follows redirects and posts a
+/// Web Forms page back with every field of its form (hidden fields, __EVENTTARGET included).
+/// </summary>
+public sealed class Browser : IDisposable
+{
+    public static readonly Uri Site = new(Environment.GetEnvironmentVariable("OBRALIO_URL") ?? "http://127.0.0.1:8080/");
+
+    readonly HttpClient http;
+    public readonly CookieContainer Cookies = new();
+    public HttpResponseMessage Response { get; private set; }
+    public string Html { get; private set; }
+    public IHtmlDocument Document { get; private set; }
+
+    public Browser()
+    {
+        http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies }) { BaseAddress = Site };
+    }
+
+    public Task<string> Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, path));
+
+    /// <summary>Posts the page's form back; fields override the form's own values (null removes one).</summary>
+    public Task<string> Post(IDictionary<string, string> fields = null, string eventTarget = null, string eventArgument = "",
+        (string Field, string FileName, byte[] Bytes)? file = null)
+    {
+        var values = FormValues();
+        values["__EVENTTARGET"] = eventTarget ?? "";
+        values["__EVENTARGUMENT"] = eventArgument;
+        foreach (var f in fields ?? new Dictionary<string, string>())
+        {
+            if (f.Value == null) values.Remove(f.Key); else values[f.Key] = f.Value;
+        }
+        HttpContent content;
+        if (file == null)
+        {
+            content = new FormUrlEncodedContent(values);
+        }
+        else
+        {
+            var multipart = new MultipartFormDataContent();
+            foreach (var v in values) multipart.Add(new StringContent(v.Value), v.Key);
+            var bytes = new ByteArrayContent(file.Value.Bytes);
+            bytes.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/octet-stream");
+            multipart.Add(bytes, file.Value.Field, file.Value.FileName);
+            content = multipart;
+        }
+        var form = Document.Forms[0];
+        var action = new Uri(Response.RequestMessage.RequestUri, form.GetAttribute("action") ?? "");
+        return Send(new HttpRequestMessage(HttpMethod.Post, action) { Content = content });
+    }
+
+    /// <summary>Clicks a submit button: the form goes back with the button's own name and value.</summary>
+    public Task<string> Click(string buttonName, IDictionary<string, string> fields = null)
+    {
+        var button = Document.QuerySelector($"input[name='{buttonName}']")
+            ?? throw new InvalidOperationException($"no button {buttonName} on {Response.RequestMessage.RequestUri}");
+        var all = new Dictionary<string, string>(fields ?? new Dictionary<string, string>()) { [buttonName] = button.GetAttribute("value") ?? "" };
+        return Post(all);
+    }
+
+    /// <summary>The values a browser would send: text and hidden inputs, checked boxes, selected options.</summary>
+    Dictionary<string, string> FormValues()
+    {
+        var values = new Dictionary<string, string>();
+        foreach (var input in Document.Forms[0].QuerySelectorAll<IHtmlInputElement>("input[name]"))
+        {
+            var type = input.Type;
+            if (type is "submit" or "button" or "image" or "file") continue;
+            if (type is "checkbox" or "radio" && !input.IsChecked) continue;
+            values[input.Name] = input.Value ?? "";
+        }
+        foreach (var select in Document.Forms[0].QuerySelectorAll<IHtmlSelectElement>("select[name]"))
+        {
+            var option = select.Options.FirstOrDefault(o => o.IsSelected) ?? select.Options.FirstOrDefault();
+            if (option != null) values[select.Name] = option.Value;
+        }
+        foreach (var area in Document.Forms[0].QuerySelectorAll<IHtmlTextAreaElement>("textarea[name]"))
+            values[area.Name] = area.Value ?? "";
+        return values;
+    }
+
+    async Task<string> Send(HttpRequestMessage request)
+    {
+        Response = await http.SendAsync(request);
+        Html = await Response.Content.ReadAsStringAsync();
+        Document = new HtmlParser().ParseDocument(Html);
+        return Html;
+    }
+
+    public void Dispose() => http.Dispose();
+}
