@@ -41,6 +41,8 @@ start_all() {
     dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --schema "$WEB/App_Data/ASPNETDB.sql" "$@" > "$RUN/sqlserver.log" 2>&1 &
     echo $! > "$RUN/sqlserver.pid"
     wait_port 1433
+    python3 stubs/Smtp/pickup.py "$RUN/mail" > "$RUN/smtp.log" 2>&1 &
+    echo $! > "$RUN/smtp.pid"
     MONO_IOMAP=all setsid fastcgi-mono-server4 --applications=/:"$WEB" --socket=tcp:127.0.0.1:9001 > "$RUN/fastcgi.log" 2>&1 &
     echo $! > "$RUN/fastcgi.pid"
     wait_port 9001
@@ -50,7 +52,7 @@ start_all() {
 
 stop_all() {
     [ -f "$RUN/nginx.pid" ] && nginx -p "$ROOT/" -c "$ROOT/nginx/obralio.conf" -s stop 2>/dev/null || true
-    for p in fastcgi sqlserver; do
+    for p in fastcgi sqlserver smtp; do
         [ -f "$RUN/$p.pid" ] && { kill -- "-$(cat "$RUN/$p.pid")" 2>/dev/null || kill "$(cat "$RUN/$p.pid")" 2>/dev/null || true; rm -f "$RUN/$p.pid"; }
     done
     sleep 1

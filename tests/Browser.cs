@@ -65,6 +65,15 @@ public sealed class Browser : IDisposable
         return Post(all);
     }
 
+    /// <summary>Clicks a postback link (a LinkButton) by its text, in the table row holding every given text.</summary>
+    public Task<string> ClickLink(string linkText, params string[] rowTexts)
+    {
+        var link = Document.QuerySelectorAll("a[href^='javascript:__doPostBack']").FirstOrDefault(a => a.TextContent.Trim() == linkText
+            && rowTexts.All(t => (a.Closest("tr") ?? a).TextContent.Contains(t)))
+            ?? throw new InvalidOperationException($"no link {linkText} by {string.Join(", ", rowTexts)} on {Response.RequestMessage.RequestUri}");
+        return Post(eventTarget: System.Text.RegularExpressions.Regex.Match(link.GetAttribute("href"), @"__doPostBack\('([^']*)'").Groups[1].Value);
+    }
+
     /// <summary>The values a browser would send: text and hidden inputs, checked boxes, selected options.</summary>
     Dictionary<string, string> FormValues()
     {
@@ -74,7 +83,7 @@ public sealed class Browser : IDisposable
             var type = input.Type;
             if (type is "submit" or "button" or "image" or "file") continue;
             if (type is "checkbox" or "radio" && !input.IsChecked) continue;
-            values[input.Name] = input.Value ?? "";
+            values[input.Name] = input.GetAttribute("value") ?? (type is "checkbox" or "radio" ? "on" : "");
         }
         foreach (var select in Document.Forms[0].QuerySelectorAll<IHtmlSelectElement>("select[name]"))
         {
