@@ -33,15 +33,15 @@ wait_port() {
 start_all() {
     stop_all
     mkdir -p "$RUN/mail" "$RUN"/nginx-{body,fastcgi,proxy,uwsgi,scgi}
-    mysqladmin ping >/dev/null 2>&1 || service mariadb start
+    mysqladmin ping >/dev/null 2>&1 || setsid service mariadb start
     mysql -e "CREATE USER IF NOT EXISTS 'obralio'@'localhost' IDENTIFIED BY 'obralio';
               CREATE USER IF NOT EXISTS 'obralio'@'127.0.0.1' IDENTIFIED BY 'obralio';
               GRANT ALL ON ASPNETDB.* TO 'obralio'@'localhost';
               GRANT ALL ON ASPNETDB.* TO 'obralio'@'127.0.0.1';"
-    dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --schema "$WEB/App_Data/ASPNETDB.sql" "$@" > "$RUN/sqlserver.log" 2>&1 &
+    setsid dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --schema "$WEB/App_Data/ASPNETDB.sql" "$@" > "$RUN/sqlserver.log" 2>&1 &
     echo $! > "$RUN/sqlserver.pid"
     wait_port 1433
-    python3 stubs/Smtp/pickup.py "$RUN/mail" > "$RUN/smtp.log" 2>&1 &
+    setsid python3 stubs/Smtp/pickup.py "$RUN/mail" > "$RUN/smtp.log" 2>&1 &
     echo $! > "$RUN/smtp.pid"
     MONO_IOMAP=all setsid fastcgi-mono-server4 --applications=/:"$WEB" --socket=tcp:127.0.0.1:9001 > "$RUN/fastcgi.log" 2>&1 &
     echo $! > "$RUN/fastcgi.pid"

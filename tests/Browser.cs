@@ -27,7 +27,7 @@ public sealed class Browser : IDisposable
     public Task<string> Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, path));
 
     /// <summary>Posts the page's form back; fields override the form's own values (null removes one).</summary>
-    public Task<string> Post(IDictionary<string, string> fields = null, string eventTarget = null, string eventArgument = "",
+    public Task<string> Post(Dictionary<string, string> fields = null, string eventTarget = null, string eventArgument = "",
         (string Field, string FileName, byte[] Bytes)? file = null)
     {
         var values = FormValues();
@@ -65,14 +65,33 @@ public sealed class Browser : IDisposable
         return Post(all);
     }
 
-    /// <summary>Clicks a postback link (a LinkButton) by its text, in the table row holding every given text.</summary>
-    public Task<string> ClickLink(string linkText, params string[] rowTexts)
+    /// <summary>Clicks a postback link (a LinkButton) by its text, in the list item that holds every given text.</summary>
+    public Task<string> ClickLink(string linkText, params string[] itemTexts) => Post(eventTarget: LinkTarget(linkText, itemTexts));
+
+    /// <summary>
+    /// The postback target of the link with the given text whose item holds every given text; a link's item is
+    /// its largest enclosing element with no other link of that text.
+    /// </summary>
+    public string LinkTarget(string linkText, params string[] itemTexts)
     {
-        var link = Document.QuerySelectorAll("a[href^='javascript:__doPostBack']").FirstOrDefault(a => a.TextContent.Trim() == linkText
-            && rowTexts.All(t => (a.Closest("tr") ?? a).TextContent.Contains(t)))
-            ?? throw new InvalidOperationException($"no link {linkText} by {string.Join(", ", rowTexts)} on {Response.RequestMessage.RequestUri}");
-        return Post(eventTarget: System.Text.RegularExpressions.Regex.Match(link.GetAttribute("href"), @"__doPostBack\('([^']*)'").Groups[1].Value);
+        bool Same(IElement a) => a.TextContent.Trim() == linkText && (a.GetAttribute("href") ?? "").StartsWith("javascript:__doPostBack");
+        foreach (var link in Document.QuerySelectorAll("a").Where(Same))
+        {
+            var item = link;
+            while (item.ParentElement != null && item.ParentElement.QuerySelectorAll("a").Count(Same) == 1) item = item.ParentElement;
+            if (itemTexts.All(t => item.TextContent.Contains(t)))
+                return System.Text.RegularExpressions.Regex.Match(link.GetAttribute("href"), @"__doPostBack\('([^']*)'").Groups[1].Value;
+        }
+        throw new InvalidOperationException($"no link {linkText} by {string.Join(", ", itemTexts)} on {Response.RequestMessage.RequestUri}");
     }
+
+    /// <summary>The value of the option with the given text in a list.</summary>
+    public string OptionValue(string list, string text) =>
+        Document.QuerySelectorAll($"select[name='{list}'] option").FirstOrDefault(o => o.TextContent.Trim() == text)?.GetAttribute("value")
+        ?? throw new InvalidOperationException($"no {text} in {list} on {Response.RequestMessage.RequestUri}");
+
+    /// <summary>Chooses the option with the given text in a list that posts back when changed.</summary>
+    public Task<string> Choose(string list, string text) => Post(new Dictionary<string, string> { [list] = OptionValue(list, text) }, list);
 
     /// <summary>The values a browser would send: text and hidden inputs, checked boxes, selected options.</summary>
     Dictionary<string, string> FormValues()

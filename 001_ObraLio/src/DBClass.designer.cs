@@ -1039,6 +1039,8 @@ namespace ObraLio
 		
 		private EntitySet<StudentPredmet> _StudentPredmets;
 		
+		private EntityRef<aspnet_Membership> _aspnet_Membership;
+		
 		public aspnet_User()
 		{
 			this._Predmets = new EntitySet<Predmet>(new Action<Predmet>(this.attach_Predmets), new Action<Predmet>(this.detach_Predmets));
@@ -1046,6 +1048,7 @@ namespace ObraLio
 			this._Riesenies = new EntitySet<RiesenieDB>(new Action<RiesenieDB>(this.attach_Riesenies), new Action<RiesenieDB>(this.detach_Riesenies));
 			this._RiesenieDBs = new EntitySet<RiesenieDB>(new Action<RiesenieDB>(this.attach_RiesenieDBs), new Action<RiesenieDB>(this.detach_RiesenieDBs));
 			this._StudentPredmets = new EntitySet<StudentPredmet>(new Action<StudentPredmet>(this.attach_StudentPredmets), new Action<StudentPredmet>(this.detach_StudentPredmets));
+			this._aspnet_Membership = default(EntityRef<aspnet_Membership>);
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_UserId", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=true)]
@@ -1200,6 +1203,24 @@ namespace ObraLio
 			set
 			{
 				this._StudentPredmets.Assign(value);
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="aspnet_User_aspnet_Membership", Storage="_aspnet_Membership", ThisKey="UserId", OtherKey="UserId", IsUnique=true, IsForeignKey=false)]
+		public aspnet_Membership aspnet_Membership
+		{
+			get
+			{
+				return this._aspnet_Membership.Entity;
+			}
+			set
+			{
+				if ((this._aspnet_Membership.Entity != value))
+				{
+					this.SendPropertyChanging();
+					this._aspnet_Membership.Entity = value;
+					this.SendPropertyChanged("aspnet_Membership");
+				}
 			}
 		}
 		
