@@ -65,7 +65,8 @@ case "${1:-}" in
         dotnet build tests
         trap stop_all EXIT
         start_all --recreate
-        dotnet test tests --no-build
+        dotnet test tests --no-build | tee "$RUN/test.log"
+        sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\).*/\2 passed, \1 failed/p' "$RUN/test.log"
         ;;
     start)
         build
