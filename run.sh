@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # ObraLio: ./run.sh install | test | start | stop
-#   install  the Debian packages that the site needs (Mono, fastcgi-mono-server4, nginx, MariaDB)
+#   install  the Debian packages that the site needs (Mono, fastcgi-mono-server4, nginx, MariaDB, python3, curl)
 #   test     builds, starts a clean database and the site, runs the tests, stops it all
 #   start    builds and starts the site on http://127.0.0.1:8080/ (keeps the database)
 #   stop     stops what start started
@@ -12,7 +12,7 @@ RUN=/tmp/obralio
 
 install() {
     apt-get update
-    DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete mono-fastcgi-server4 nginx mariadb-server
+    DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete mono-fastcgi-server4 nginx mariadb-server python3 curl
 }
 
 build() {

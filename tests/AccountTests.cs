@@ -33,7 +33,7 @@ public class AccountTests
     public async Task PasswordRecoveryMailsANewPasswordThatLogsIn()
     {
         var user = Site.NewName("rec");
-        (await Site.Register(user, email: user + "@example.test")).Dispose();
+        (await Site.Register(user)).Dispose();
         var mails = Directory.Exists("/tmp/obralio/mail") ? Directory.GetFiles("/tmp/obralio/mail").ToHashSet() : new HashSet<string>();
 
         using var browser = new Browser();

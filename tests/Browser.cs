@@ -11,7 +11,7 @@ namespace ObraLio.Tests;
 /// </summary>
 public sealed class Browser : IDisposable
 {
-    public static readonly Uri Site = new(Environment.GetEnvironmentVariable("OBRALIO_URL") ?? "http://127.0.0.1:8080/");
+    public static readonly Uri Site = new("http://127.0.0.1:8080/");
 
     readonly HttpClient http;
     public readonly CookieContainer Cookies = new();

@@ -40,6 +40,7 @@ public class MemberAreaTests
             [Site.Field(browser, "$ConfirmNewPassword")] = "Nove.heslo1",
         });
         Assert.Contains("Heslo bolo zmenené", browser.Html);
+        Assert.DoesNotContain("Change Password Complete", browser.Html);
 
         using var old = await Site.LogIn(user);
         Assert.Contains("Prihlásenie sa nepodarilo", old.Html);

@@ -12,7 +12,7 @@ public static class Site
         browser.Document.QuerySelectorAll("[name]").Select(e => e.GetAttribute("name")).First(n => n.EndsWith(nameEnd));
 
     /// <summary>Registers a new account; the browser that is handed back is signed in as it.</summary>
-    public static async Task<Browser> Register(string user, string password = Password, string email = null)
+    public static async Task<Browser> Register(string user, string password = Password)
     {
         var browser = new Browser();
         await browser.Get("Register.aspx");
@@ -21,7 +21,7 @@ public static class Site
             [Field(browser, "$UserName")] = user,
             [Field(browser, "$Password")] = password,
             [Field(browser, "$ConfirmPassword")] = password,
-            [Field(browser, "$Email")] = email ?? user + "@example.test",
+            [Field(browser, "$Email")] = user + "@example.test",
         });
         return browser;
     }

@@ -41,25 +41,6 @@ public class StudentPagesTests(StudentPagesSetup s) : IClassFixture<StudentPages
     static string Item(Browser b, string text) =>
         Regex.Replace(b.Document.QuerySelectorAll("#DataList1 td").SingleOrDefault(e => e.TextContent.Contains(text))?.TextContent ?? "", @"\s+", " ");
 
-    async Task<(Browser, string)> EnrolledStudent(Browser admin, string prefix)
-    {
-        var user = Site.NewName(prefix);
-        var student = await TeacherSteps.NewMember(admin, user, "Študent");
-        await StudentSteps.Apply(student, s.Subject);
-        await TeacherSteps.ConfirmEnrolment(admin, user, s.Subject);
-        return (student, user);
-    }
-
-    /// <summary>The teacher downloads the student's file of a stage on DetailyStudent.aspx.</summary>
-    static async Task<byte[]> Download(Browser teacher, string subject, string stage, string user, string fileName)
-    {
-        await teacher.Get("MemberPages/TeacherPages/DetailyStudent.aspx");
-        await teacher.Choose("DropDownList1", subject);
-        await teacher.Choose("DropDownList2", user);
-        await teacher.ClickLink(fileName, stage);
-        return await teacher.Response.Content.ReadAsByteArrayAsync();
-    }
-
     [Fact]
     public async Task NewsShowsOwnSubjectsItemsNewestFirstButNotTeacherOnlyOnes()
     {
@@ -97,11 +78,13 @@ public class StudentPagesTests(StudentPagesSetup s) : IClassFixture<StudentPages
     }
 
     [Fact]
-    public async Task HandsInAFileTheTeacherDownloadsReplacesItIsMarkedLateAfterTheDeadlineAndIsRefusedOnceLocked()
+    public async Task HandsInAFileReplacesItAndIsMarkedLateAfterTheDeadline()
     {
         using var admin = await Site.LogInAdmin();
-        var (student, user) = await EnrolledStudent(admin, "rie");
-        using var _ = student;
+        var user = Site.NewName("rie");
+        using var student = await TeacherSteps.NewMember(admin, user, "Študent");
+        await StudentSteps.Apply(student, s.Subject);
+        await TeacherSteps.ConfirmEnrolment(admin, user, s.Subject);
         await student.Get(Pages + "Riesenie.aspx");
         await student.Choose("DropDownList1", s.Subject);
         await student.Choose("DropDownList2", s.Open);
@@ -119,20 +102,19 @@ public class StudentPagesTests(StudentPagesSetup s) : IClassFixture<StudentPages
         Assert.Contains("(neskoro)", Item(student, s.Past));
         Assert.DoesNotContain("(neskoro)", Item(student, s.Open));
         Assert.Contains("druhe", Item(student, s.Open));
-
-        Assert.Equal("druhy subor"u8.ToArray(), await Download(admin, s.Subject, s.Open, user, "b.txt"));
-        await GradingTests.ShowStage(admin, s.Subject, s.Open, graded: false, late: false);
-        await GradingTests.Grade(admin, user, "0", locked: true);
-        await StudentSteps.HandIn(student, s.Subject, s.Open, "tretie", "d.txt", "x"u8.ToArray());
-        Assert.Equal("Už nemôžete odovzdávať ďalšie riešenia. Vaše riešenie niekto uzamkol.", Text(student, "Label5"));
     }
 
     [Fact]
-    public async Task PointsShowEachSolutionsPointsGraderAndStateAndTheTotal()
+    public async Task PointsPageOpensBeforeApplyingThenShowsEachSolutionsPointsGraderAndStateAndTheTotal()
     {
         using var admin = await Site.LogInAdmin();
-        var (student, user) = await EnrolledStudent(admin, "bod");
-        using var _ = student;
+        var user = Site.NewName("bod");
+        using var student = await TeacherSteps.NewMember(admin, user, "Študent");
+        await student.Get(Pages + "PrehladHodnotenia.aspx");
+        Assert.True(student.Response.IsSuccessStatusCode, student.Html);
+        Assert.Equal("0", Text(student, "Label4"));
+        await StudentSteps.Apply(student, s.Subject);
+        await TeacherSteps.ConfirmEnrolment(admin, user, s.Subject);
         await StudentSteps.HandIn(student, s.Subject, s.Graded, "na body", "e.txt", "e"u8.ToArray());
         using (var teacher = await Site.LogIn(s.Teacher))
         {

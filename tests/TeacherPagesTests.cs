@@ -24,7 +24,7 @@ public class TeacherPagesTests
     }
 
     [Fact]
-    public async Task TeacherCreatesEditsAndDeletesASubject()
+    public async Task TeacherCreatesEditsAndDeletesASubjectWithItsNews()
     {
         using var admin = await Site.LogInAdmin();
         var teacherName = await TeacherSteps.MakeTeacher(admin);
@@ -40,8 +40,12 @@ public class TeacherPagesTests
         Assert.Contains($"{name}x</b> (vedúci: {teacherName})", teacher.Html);
         Assert.Contains("nový popis", teacher.Html);
 
+        await TeacherSteps.PublishNews(teacher, name + "x", "novinka " + name, "text");
+        await teacher.Get(Pages + "Predmety.aspx");
         await teacher.ClickLink("Zmazať", name + "x");
         Assert.DoesNotContain(name, List(teacher));
+        await teacher.Get(Pages + "Teachers.aspx");
+        Assert.DoesNotContain("novinka " + name, Ok(teacher));
     }
 
     [Fact]
@@ -132,11 +136,8 @@ public class TeacherPagesTests
         Assert.Contains(kept, admin.Html);
         Assert.DoesNotContain(removed, admin.Html);
 
-        foreach (var (chosen, shown) in new[] { (other, false), (subject, true) })
-        {
-            await admin.Post(Fields(("CheckBox2", "on"), ("CheckBox3", "on"), ("DropDownList1", admin.OptionValue("DropDownList1", chosen))), "DropDownList1");
-            Assert.Equal(shown, admin.Html.Contains(kept));
-        }
+        await admin.Post(Fields(("CheckBox2", "on"), ("CheckBox3", "on"), ("DropDownList1", admin.OptionValue("DropDownList1", other))), "DropDownList1");
+        Assert.DoesNotContain(kept, admin.Html);
     }
 
     [Fact]

@@ -1037,8 +1037,6 @@ namespace ObraLio
 		
 		private EntitySet<RiesenieDB> _RiesenieDBs;
 		
-		private EntitySet<StudentPredmet> _StudentPredmets;
-		
 		private EntityRef<aspnet_Membership> _aspnet_Membership;
 		
 		public aspnet_User()
@@ -1047,7 +1045,6 @@ namespace ObraLio
 			this._Ziadostis = new EntitySet<Ziadosti>(new Action<Ziadosti>(this.attach_Ziadostis), new Action<Ziadosti>(this.detach_Ziadostis));
 			this._Riesenies = new EntitySet<RiesenieDB>(new Action<RiesenieDB>(this.attach_Riesenies), new Action<RiesenieDB>(this.detach_Riesenies));
 			this._RiesenieDBs = new EntitySet<RiesenieDB>(new Action<RiesenieDB>(this.attach_RiesenieDBs), new Action<RiesenieDB>(this.detach_RiesenieDBs));
-			this._StudentPredmets = new EntitySet<StudentPredmet>(new Action<StudentPredmet>(this.attach_StudentPredmets), new Action<StudentPredmet>(this.detach_StudentPredmets));
 			this._aspnet_Membership = default(EntityRef<aspnet_Membership>);
 		}
 		
@@ -1193,19 +1190,6 @@ namespace ObraLio
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="aspnet_User_StudentPredmet", Storage="_StudentPredmets", ThisKey="UserName", OtherKey="UserName")]
-		public EntitySet<StudentPredmet> StudentPredmets
-		{
-			get
-			{
-				return this._StudentPredmets;
-			}
-			set
-			{
-				this._StudentPredmets.Assign(value);
-			}
-		}
-		
 		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="aspnet_User_aspnet_Membership", Storage="_aspnet_Membership", ThisKey="UserId", OtherKey="UserId", IsUnique=true, IsForeignKey=false)]
 		public aspnet_Membership aspnet_Membership
 		{
@@ -1290,18 +1274,6 @@ namespace ObraLio
 		{
 			this.SendPropertyChanging();
 			entity.aspnet_User1 = null;
-		}
-		
-		private void attach_StudentPredmets(StudentPredmet entity)
-		{
-			this.SendPropertyChanging();
-			entity.aspnet_User = this;
-		}
-		
-		private void detach_StudentPredmets(StudentPredmet entity)
-		{
-			this.SendPropertyChanging();
-			entity.aspnet_User = null;
 		}
 	}
 	
@@ -1568,15 +1540,9 @@ namespace ObraLio
 							|| (this._aspnet_User.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
-					if ((previousValue != null))
-					{
-						this._aspnet_User.Entity = null;
-						previousValue.StudentPredmets.Remove(this);
-					}
 					this._aspnet_User.Entity = value;
 					if ((value != null))
 					{
-						value.StudentPredmets.Add(this);
 						this._UserName = value.UserName;
 					}
 					else

@@ -249,11 +249,6 @@ namespace StubProviders
                 "@RoleName", roleName).Select(r => (string)r[0]).ToArray();
         }
 
-        public override bool RoleExists(string roleName)
-        {
-            return Db.Rows(connectionString, "SELECT [RoleId] FROM [aspnet_Roles] WHERE [RoleName] = @RoleName", "@RoleName", roleName).Count > 0;
-        }
-
         /// <summary>A user already in the role makes the insert fail on the table's key, as the pages expect.</summary>
         public override void AddUsersToRoles(string[] usernames, string[] roleNames)
         {
@@ -273,6 +268,7 @@ namespace StubProviders
                         "@UserName", username, "@RoleName", roleName);
         }
 
+        public override bool RoleExists(string roleName) { throw new NotSupportedException(); }
         public override string[] GetAllRoles() { throw new NotSupportedException(); }
         public override void CreateRole(string roleName) { throw new NotSupportedException(); }
         public override bool DeleteRole(string roleName, bool throwOnPopulatedRole) { throw new NotSupportedException(); }

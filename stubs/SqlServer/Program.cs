@@ -3,7 +3,7 @@
 // that the application's SqlClient and LINQ to SQL speak, and runs every statement, rewritten
 // into MariaDB's dialect, on MariaDB.
 //
-// Usage: SqlServer [--port N] [--mariadb "<MySqlConnector connection string>"] [--schema PATH] [--recreate]
+// Usage: SqlServer [--schema PATH] [--recreate]
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
@@ -15,20 +15,18 @@ static class Program
 {
     static int Main(string[] args)
     {
-        int port = 1433;
-        string mariaDb = "Server=127.0.0.1;Port=3306;User ID=obralio;Password=obralio;Database=ASPNETDB";
+        const int port = 1433;
+        const string mariaDb = "Server=127.0.0.1;Port=3306;User ID=obralio;Password=obralio;Database=ASPNETDB";
         string schema = Path.Combine("002_ObraLio", "src", "App_Data", "ASPNETDB.sql");
         bool recreate = false;
         for (int i = 0; i < args.Length; i++)
         {
             switch (args[i])
             {
-                case "--port" when i + 1 < args.Length: port = int.Parse(args[++i]); break;
-                case "--mariadb" when i + 1 < args.Length: mariaDb = args[++i]; break;
                 case "--schema" when i + 1 < args.Length: schema = args[++i]; break;
                 case "--recreate": recreate = true; break;
                 default:
-                    Console.Error.WriteLine("usage: SqlServer [--port N] [--mariadb \"<connection string>\"] [--schema PATH] [--recreate]");
+                    Console.Error.WriteLine("usage: SqlServer [--schema PATH] [--recreate]");
                     return 2;
             }
         }

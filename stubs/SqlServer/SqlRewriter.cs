@@ -13,9 +13,7 @@ static class SqlRewriter
     static readonly Regex DboPrefix = new(@"(?:\[dbo\]|\bdbo)\.(?=[\[`\w])", RegexOptions.IgnoreCase);
     static readonly Regex Bracketed = new(@"\[([^\]]*)\]");
     static readonly Regex ConvertCall = new(@"\bCONVERT\s*\(", RegexOptions.IgnoreCase | RegexOptions.RightToLeft);
-    static readonly Regex TopClause = new(@"\bSELECT(\s+DISTINCT)?\s+TOP\s*(?:\(\s*([^()]+?)\s*\)|(\d+))", RegexOptions.IgnoreCase | RegexOptions.RightToLeft);
-    static readonly Regex RowCount = new(@"@@ROWCOUNT\b", RegexOptions.IgnoreCase);
-    static readonly Regex Identity = new(@"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", RegexOptions.IgnoreCase);
+    static readonly Regex TopClause = new(@"\bSELECT\s+TOP\s*(?:\(\s*([^()]+?)\s*\)|(\d+))", RegexOptions.IgnoreCase | RegexOptions.RightToLeft);
 
     // Column types of the schema script (CREATE TABLE), SQL Server's to MariaDB's.
     static readonly (Regex, string)[] DdlTypes =
@@ -41,8 +39,6 @@ static class SqlRewriter
             foreach (var (re, to) in DdlTypes) s = re.Replace(s, to);
         s = RewriteConvert(s);
         s = RewriteTop(s);
-        s = RowCount.Replace(s, "ROW_COUNT()");
-        s = Identity.Replace(s, "LAST_INSERT_ID()");
 
         var result = new List<string>();
         foreach (var part in s.Split(';'))
@@ -55,7 +51,7 @@ static class SqlRewriter
 
     static bool IsOnlyComments(string stmt) => Protected.Replace(stmt, m => m.Value.StartsWith("'") ? "x" : "").Trim().Length == 0;
 
-    /// CONVERT(type, expr[, style]) → CAST(expr AS mariadbType), innermost first.
+    /// CONVERT(NVarChar(...), expr) → CAST(expr AS CHAR), innermost first; LINQ to SQL writes it for Guid.ToString().
     static string RewriteConvert(string s)
     {
         Match m;
@@ -73,47 +69,22 @@ static class SqlRewriter
                 else if (c == ',' && depth == 0) { args.Add(s[argStart..i]); argStart = i + 1; }
             }
             if (end < 0 || args.Count < 2) throw new FormatException("cannot parse CONVERT(...) in: " + s);
-            string cast = $"CAST({args[1].Trim()} AS {MapType(args[0])})";
+            if (!args[0].TrimStart().StartsWith("NVarChar", StringComparison.OrdinalIgnoreCase))
+                throw new FormatException("CONVERT to unsupported type: " + args[0]);
+            string cast = $"CAST({args[1].Trim()} AS CHAR)";
             s = s[..start] + cast + s[(end + 1)..];
         }
         return s;
     }
 
-    static string MapType(string sqlType)
-    {
-        var m = Regex.Match(sqlType.Trim(), @"^(\w+)\s*(?:\(\s*([^)]*?)\s*\))?$");
-        string name = m.Groups[1].Value.ToLowerInvariant(), arg = m.Groups[2].Success ? m.Groups[2].Value : null;
-        switch (name)
-        {
-            case "nvarchar": case "varchar": case "nchar": case "char": case "ntext": case "text":
-                return arg == null || arg.Equals("max", StringComparison.OrdinalIgnoreCase) ? "CHAR" : $"CHAR({arg})";
-            case "int": case "bigint": case "smallint": case "tinyint": case "bit":
-                return "SIGNED";
-            case "float": case "real":
-                return "DOUBLE";
-            case "decimal": case "numeric":
-                return arg == null ? "DECIMAL(18,0)" : $"DECIMAL({arg})";
-            case "money":
-                return "DECIMAL(19,4)";
-            case "datetime": case "datetime2": case "smalldatetime":
-                return "DATETIME(3)";
-            case "date":
-                return "DATE";
-            case "uniqueidentifier":
-                return "CHAR(36)";
-            default:
-                throw new FormatException("CONVERT to unsupported type: " + sqlType);
-        }
-    }
-
-    /// SELECT [DISTINCT] TOP (n) … → SELECT [DISTINCT] … LIMIT n, where the LIMIT goes at the end of
+    /// SELECT TOP (n) … → SELECT … LIMIT n, where the LIMIT goes at the end of
     /// that SELECT (end of the text or the closing parenthesis of its subquery).
     static string RewriteTop(string s)
     {
         Match m;
         while ((m = TopClause.Match(s)).Success)
         {
-            string n = m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value;
+            string n = m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value;
             int depth = 0, end = m.Index + m.Length;
             for (; end < s.Length; end++)
             {
@@ -123,7 +94,7 @@ static class SqlRewriter
                 else if (c == ';' && depth == 0) break;
             }
             var sb = new StringBuilder();
-            sb.Append(s, 0, m.Index).Append("SELECT").Append(m.Groups[1].Value);
+            sb.Append(s, 0, m.Index).Append("SELECT");
             sb.Append(s, m.Index + m.Length, end - (m.Index + m.Length)).Append(" LIMIT ").Append(n);
             sb.Append(s, end, s.Length - end);
             s = sb.ToString();

@@ -9,10 +9,10 @@ namespace ObraLio.SqlServerStub;
 
 static class Tds
 {
-    public const byte SqlBatch = 0x01, Rpc = 0x03, Reply = 0x04, Attention = 0x06, Login7 = 0x10,
+    public const byte SqlBatch = 0x01, Rpc = 0x03, Reply = 0x04, Login7 = 0x10,
         TransactionManager = 0x0E, PreLogin = 0x12;
     public const byte TokDone = 0xFD, TokDoneProc = 0xFE, TokDoneInProc = 0xFF;
-    public const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10, DoneAttn = 0x20;
+    public const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10;
     // LCID 1033, case-insensitive, sort id 52 (SQL_Latin1_General_CP1_CI_AS).
     public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
 }
@@ -26,21 +26,21 @@ sealed class TdsStream
 
     public TdsStream(NetworkStream stream) => this.stream = stream;
 
-    /// The next message: its packet type, the status of its first packet and its payload; null at end of stream.
-    public (byte Type, byte Status, byte[] Data)? Read()
+    /// The next message: its packet type and its payload; null at end of stream.
+    public (byte Type, byte[] Data)? Read()
     {
         var data = new MemoryStream();
         var header = new byte[8];
-        byte type = 0, status = 0;
+        byte type = 0;
         for (bool first = true; ; first = false)
         {
             if (!ReadExactly(header)) return null;
-            if (first) { type = header[0]; status = header[1]; }
+            if (first) type = header[0];
             int length = header[2] << 8 | header[3];
             var body = new byte[length - 8];
             if (!ReadExactly(body)) return null;
             data.Write(body);
-            if ((header[1] & 0x01) != 0) return (type, status, data.ToArray());
+            if ((header[1] & 0x01) != 0) return (type, data.ToArray());
         }
     }
 
@@ -164,11 +164,10 @@ sealed class TdsReader
                     _ => new Guid(r.ReadBytes(16)),
                 };
             }
-            case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD:   // (N)VARCHAR, (N)CHAR, VARBINARY, BINARY
+            case 0xE7: case 0xEF:                                      // NVARCHAR, NCHAR
             {
                 ushort max = r.ReadUInt16();
-                bool text = type != 0xA5 && type != 0xAD, unicode = type == 0xE7 || type == 0xEF;
-                if (text) r.ReadBytes(5);                              // collation
+                r.ReadBytes(5);                                        // collation
                 byte[] bytes;
                 if (max == 0xFFFF) bytes = ReadPlp();
                 else
@@ -176,9 +175,7 @@ sealed class TdsReader
                     ushort len = r.ReadUInt16();
                     bytes = len == 0xFFFF ? null : r.ReadBytes(len);
                 }
-                if (bytes == null) return DBNull.Value;
-                if (!text) return bytes;
-                return unicode ? Encoding.Unicode.GetString(bytes) : Encoding.Latin1.GetString(bytes);
+                return bytes == null ? DBNull.Value : Encoding.Unicode.GetString(bytes);
             }
             default:
                 throw new NotSupportedException($"parameter type 0x{type:X2} is not supported by the stand-in");

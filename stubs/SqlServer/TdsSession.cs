@@ -10,7 +10,7 @@ namespace ObraLio.SqlServerStub;
 
 sealed class TdsSession
 {
-    enum Kind { Guid, Bit, Int4, Int8, Float, DateTime, NVarChar, NVarCharMax, VarBinary, VarBinaryMax }
+    enum Kind { Guid, Bit, Int4, Int8, Float, DateTime, NVarChar, NVarCharMax }
     sealed record Column(string Name, Kind Kind);
     /// One result of a statement: a result set (Columns set) or a DONE count (Counted says whether it is valid).
     sealed record Result(List<Column> Columns, List<object[]> Rows, long Count, ushort CurCmd, bool Counted);
@@ -32,14 +32,8 @@ sealed class TdsSession
         try
         {
             tds = new TdsStream(client.GetStream()) { Spid = (ushort)(50 + id % 30000) };
-            while (tds.Read() is var (type, status, data))
+            while (tds.Read() is var (type, data))
             {
-                if ((status & 0x08) != 0 && transaction != 0)   // connection reused from the client's pool
-                {
-                    Log("connection reset: rolling back the open transaction");
-                    Exec("ROLLBACK");
-                    transaction = 0;
-                }
                 switch (type)
                 {
                     case Tds.PreLogin: PreLogin(); break;
@@ -53,14 +47,6 @@ sealed class TdsSession
                     }
                     case Tds.Rpc: Rpc(data); break;
                     case Tds.TransactionManager: TransactionRequest(data); break;
-                    case Tds.Attention:
-                    {
-                        Log("attention (cancel)");
-                        var w = new TokenWriter();
-                        w.Done(Tds.TokDone, Tds.DoneAttn, 0);
-                        tds.Send(Tds.Reply, w.ToArray());
-                        break;
-                    }
                     default:
                         Log($"unsupported message type 0x{type:X2}");
                         SendError(50000, $"The stand-in does not support TDS message type 0x{type:X2}.", false);
@@ -173,11 +159,6 @@ sealed class TdsSession
             switch (request)
             {
                 case 5:   // begin
-                    string level = rd.R.ReadByte() switch
-                    {
-                        1 => "READ UNCOMMITTED", 2 => "READ COMMITTED", 3 => "REPEATABLE READ", 4 => "SERIALIZABLE", 5 => "REPEATABLE READ", _ => null,
-                    };
-                    if (level != null) Exec("SET TRANSACTION ISOLATION LEVEL " + level);
                     Exec("START TRANSACTION");
                     transaction = DateTime.UtcNow.Ticks;
                     w.EnvChange(8, BitConverter.GetBytes(transaction), Array.Empty<byte>());
@@ -278,13 +259,11 @@ sealed class TdsSession
         DBNull => "NULL",
         string s => "'" + (s.Length > 80 ? s[..80] + "…" : s) + "'",
         DateTime d => d.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-        byte[] b => $"<{b.Length} bytes>",
         _ => Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture),
     };
 
     List<Result> Run(string stmt, List<(string Name, object Value)> args)
     {
-        if (db.State != System.Data.ConnectionState.Open) { db.Close(); db.Open(); }   // e.g. after MariaDB restarted
         using var cmd = new MySqlCommand(stmt, db);
         foreach (var (name, value) in args) cmd.Parameters.AddWithValue(name, value);
         using var reader = cmd.ExecuteReader();
@@ -322,7 +301,6 @@ sealed class TdsSession
             return values.All(v => v is DBNull || Convert.ToDecimal(v) is >= int.MinValue and <= int.MaxValue) ? Kind.Int4 : Kind.Int8;
         if (t == typeof(double) || t == typeof(float) || t == typeof(decimal)) return Kind.Float;
         if (t == typeof(DateTime)) return Kind.DateTime;
-        if (t == typeof(byte[])) return values.Any(v => v is byte[] b && b.Length > 8000) ? Kind.VarBinaryMax : Kind.VarBinary;
         return values.Any(v => v is not DBNull && Convert.ToString(v)!.Length > 4000) ? Kind.NVarCharMax : Kind.NVarChar;
     }
 
@@ -345,8 +323,6 @@ sealed class TdsSession
                 case Kind.DateTime: b.Write((byte)0x6F); b.Write((byte)8); break;
                 case Kind.NVarChar: b.Write((byte)0xE7); b.Write((ushort)8000); b.Write(Tds.Collation); break;
                 case Kind.NVarCharMax: b.Write((byte)0xE7); b.Write((ushort)0xFFFF); b.Write(Tds.Collation); break;
-                case Kind.VarBinary: b.Write((byte)0xA5); b.Write((ushort)8000); break;
-                case Kind.VarBinaryMax: b.Write((byte)0xA5); b.Write((ushort)0xFFFF); break;
             }
             w.BVarChar(c.Name.Length > 128 ? c.Name[..128] : c.Name);
         }
@@ -362,14 +338,14 @@ sealed class TdsSession
         bool isNull = v is DBNull or null;
         switch (kind)
         {
-            case Kind.NVarChar or Kind.VarBinary:
+            case Kind.NVarChar:
                 if (isNull) { b.Write((ushort)0xFFFF); return; }
-                var bytes = kind == Kind.VarBinary ? (byte[])v : Encoding.Unicode.GetBytes(Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture)!);
+                var bytes = Encoding.Unicode.GetBytes(Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture)!);
                 b.Write((ushort)bytes.Length); b.Write(bytes);
                 return;
-            case Kind.NVarCharMax or Kind.VarBinaryMax:
+            case Kind.NVarCharMax:
                 if (isNull) { b.Write(ulong.MaxValue); return; }
-                var plp = kind == Kind.VarBinaryMax ? (byte[])v : Encoding.Unicode.GetBytes(Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture)!);
+                var plp = Encoding.Unicode.GetBytes(Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture)!);
                 b.Write((ulong)plp.Length);
                 if (plp.Length > 0) { b.Write((uint)plp.Length); b.Write(plp); }
                 b.Write(0u);

@@ -92,7 +92,7 @@ CREATE TABLE [dbo].[Novinka] (
     [Text] NVARCHAR(MAX) NULL,
     [PredmetId] UNIQUEIDENTIFIER NOT NULL,
     [LenUcitelom] BIT NOT NULL,
-    FOREIGN KEY ([PredmetId]) REFERENCES [dbo].[Predmet] ([PredmetId])
+    FOREIGN KEY ([PredmetId]) REFERENCES [dbo].[Predmet] ([PredmetId]) ON DELETE CASCADE
 )
 GO
 INSERT INTO [dbo].[aspnet_Roles] ([RoleId], [RoleName]) VALUES

@@ -36,7 +36,7 @@
             </asp:TableRow>
         </asp:Table>
         <h2>Zmena hesla</h2>
-        <asp:ChangePassword ID="ChangePassword1" runat="server" ChangePasswordTitleText="" PasswordLabelText="Staré heslo:" NewPasswordLabelText="Nové heslo:"
+        <asp:ChangePassword ID="ChangePassword1" runat="server" ChangePasswordTitleText="" SuccessTitleText="" PasswordLabelText="Staré heslo:" NewPasswordLabelText="Nové heslo:"
             ConfirmNewPasswordLabelText="Potvrdenie hesla:" ChangePasswordButtonText="Zmeniť heslo" CancelButtonText="Zrušiť" ContinueButtonText="Pokračovať"
             ChangePasswordFailureText="Heslo sa nepodarilo zmeniť." SuccessText="Heslo bolo zmenené." ConfirmPasswordCompareErrorMessage="Heslá sa nezhodujú."
             ContinueDestinationPageUrl="~/MemberPages/Members.aspx" CancelDestinationPageUrl="~/MemberPages/Members.aspx" />

@@ -69,12 +69,12 @@ namespace ObraLio.MemberPages.StudentPages
                              r.RiesenieId,
                              r.Etapa.Deadline
                          };
-            // First() throws when the student has no enrolment row for the selected course,
+            // FirstOrDefault() gives 0 when the student has no enrolment row for the selected course,
             // including when the dropdown is empty because the student has no courses.
             Double ziskane = (from r in db.StudentPredmets
                               where r.UserName == this.Page.User.Identity.Name
                               && r.PredmetId.ToString() == DropDownList2.SelectedValue
-                              select r.Body).First();
+                              select r.Body).FirstOrDefault();
             // The total shown is the points stored on the enrolment row, not a sum of the stage
             // points listed below.
             Label4.Text = ziskane.ToString();

@@ -65,8 +65,6 @@ namespace ObraLio.MemberPages.TeacherPages
             DBClassDataContext db = new DBClassDataContext();
             var predmet = db.Predmets.Where(r => r.PredmetId.ToString() == predmetid);
             Predmet p = predmet.First();
-            // If news items reference this subject, SubmitChanges can fail on the relation and the
-            // row stays.
             db.Predmets.DeleteOnSubmit(p);
             db.SubmitChanges();
 
