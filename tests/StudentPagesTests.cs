@@ -111,7 +111,7 @@ public class StudentPagesTests(StudentPagesSetup s) : IClassFixture<StudentPages
         var user = Site.NewName("bod");
         using var student = await TeacherSteps.NewMember(admin, user, "Študent");
         await student.Get(Pages + "PrehladHodnotenia.aspx");
-        Assert.True(student.Response.IsSuccessStatusCode, student.Html);
+        TeacherPagesTests.Ok(student);
         Assert.Equal("0", Text(student, "Label4"));
         await StudentSteps.Apply(student, s.Subject);
         await TeacherSteps.ConfirmEnrolment(admin, user, s.Subject);

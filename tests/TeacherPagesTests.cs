@@ -11,7 +11,7 @@ public class TeacherPagesTests
         browser.Post(Fields((box, on ? "on" : null)), box);
 
     /// <summary>The page's HTML, once it is known not to be an error page.</summary>
-    static string Ok(Browser browser)
+    internal static string Ok(Browser browser)
     {
         Assert.True(browser.Response.IsSuccessStatusCode, browser.Html);
         return browser.Html;
