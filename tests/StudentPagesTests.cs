@@ -91,10 +91,14 @@ public class StudentPagesTests(StudentPagesSetup s) : IClassFixture<StudentPages
         Assert.Equal("Zadanie " + s.Id, Text(student, "Label4"));
         Assert.Contains(DateTime.Today.AddYears(1).Year.ToString(), Text(student, "Label3"));
 
-        await StudentSteps.HandIn(student, s.Subject, s.Open, "prve", "a.txt", "prvy subor"u8.ToArray());
+        // A page handed in is kept under the site without its extension, so the server never runs it.
+        var stored = Path.Combine(AppContext.BaseDirectory, "../../../../002_ObraLio/src/MemberPages/TeacherPages/Riesenia", user);
+        await StudentSteps.HandIn(student, s.Subject, s.Open, "prve", "Default.aspx", "prvy subor"u8.ToArray());
         Assert.Equal("Úspešne ste odoslali riešenie.", Text(student, "Label5"));
+        Assert.Equal("", Path.GetExtension(Assert.Single(Directory.GetFiles(stored))));
         await StudentSteps.HandIn(student, s.Subject, s.Open, "druhe", "b.txt", "druhy subor"u8.ToArray());
         Assert.Equal("Úspešne ste znovu odoslali riešenie.", Text(student, "Label5"));
+        Assert.Equal("", Path.GetExtension(Assert.Single(Directory.GetFiles(stored))));
         await StudentSteps.HandIn(student, s.Subject, s.Past, "neskore", "c.txt", "treti"u8.ToArray());
 
         await student.Get(Pages + "PrehladHodnotenia.aspx");

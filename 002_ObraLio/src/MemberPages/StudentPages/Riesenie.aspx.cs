@@ -115,9 +115,9 @@ namespace ObraLio.MemberPages.StudentPages
                     
                     r.Subor = FileUpload1.FileName;
                     r.ContentType = FileUpload1.PostedFile.ContentType;
-                    string savePath = (rieseniePath + "\\" + id.ToString() + "." + System.IO.Path.GetExtension(FileUpload1.PostedFile.FileName));
+                    string savePath = (rieseniePath + "\\" + id.ToString());
                     FileUpload1.SaveAs(savePath);
-                    r.Cesta = "~/MemberPages/TeacherPages/Riesenia/" + User.Identity.Name + "/" + id + "." + System.IO.Path.GetExtension(FileUpload1.PostedFile.FileName);
+                    r.Cesta = "~/MemberPages/TeacherPages/Riesenia/" + User.Identity.Name + "/" + id;
 
                 }
                 db.RiesenieDBs.InsertOnSubmit(r);
@@ -156,12 +156,12 @@ namespace ObraLio.MemberPages.StudentPages
 
                 if (FileUpload1.HasFile)
                 {
-                    System.IO.File.Delete(rieseniePath + "\\" + id.ToString() + "." + System.IO.Path.GetExtension(r.Subor));
+                    System.IO.File.Delete(rieseniePath + "\\" + id.ToString());
                     r.Subor = FileUpload1.FileName;
                     r.ContentType = FileUpload1.PostedFile.ContentType;
-                    string savePath = (rieseniePath + "\\" + id.ToString() + "." + System.IO.Path.GetExtension(FileUpload1.PostedFile.FileName));
+                    string savePath = (rieseniePath + "\\" + id.ToString());
                     FileUpload1.SaveAs(savePath);
-                    r.Cesta = "~/MemberPages/TeacherPages/Riesenia/" + User.Identity.Name + "/" + id + "." + System.IO.Path.GetExtension(FileUpload1.PostedFile.FileName);
+                    r.Cesta = "~/MemberPages/TeacherPages/Riesenia/" + User.Identity.Name + "/" + id;
 
                 }
                 db.SubmitChanges();

@@ -130,7 +130,7 @@ namespace ObraLio.MemberPages.TeacherPages
 
                 //Stiahneme ho zo servera
                 Response.AppendHeader("content-disposition",
-                   "attachment; filename=" + imeSuboru);
+                   "attachment; filename*=UTF-8''" + Uri.EscapeDataString(imeSuboru));
                 
 
                 Response.ContentType = contentType;

@@ -21,6 +21,9 @@ namespace ObraLio.MemberPages.TeacherPages
             string noresult = "Daným kritériám nevyhovujú žiadne riešenia.";
             string used = "Deadline etapy: ";
             string la = " ";
+            riesenieDiv.Visible = false;
+            Label7.Text = la;
+            Label5.Text = la;
 
             Expression<Func<RiesenieDB, object>> orderBy;
             Expression<Func<RiesenieDB, DateTime>> orderBy2;
@@ -397,7 +400,7 @@ namespace ObraLio.MemberPages.TeacherPages
                 string ext = System.IO.Path.GetExtension(file.Cesta);
                 string type = file.ContentType;
 
-                Response.AppendHeader("content-disposition", "attachment; filename=" + filename);
+                Response.AppendHeader("content-disposition", "attachment; filename*=UTF-8''" + Uri.EscapeDataString(filename));
                 Response.ContentType = type;
                 Response.WriteFile(filepath);
                 Response.End();
