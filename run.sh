@@ -7,7 +7,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 ROOT=$PWD
-WEB=$ROOT/002_ObraLio/src
+WEB=$ROOT/ObraLio
 RUN=/tmp/obralio
 
 install() {
@@ -16,7 +16,7 @@ install() {
 }
 
 build() {
-    dotnet build 002_ObraLio/ObraLio.csproj
+    dotnet build ObraLio/ObraLio.csproj
     dotnet build stubs/Providers/StubProviders.csproj
     dotnet build stubs/SqlServer/SqlServer.csproj
 }

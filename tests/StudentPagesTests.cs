@@ -92,7 +92,7 @@ public class StudentPagesTests(StudentPagesSetup s) : IClassFixture<StudentPages
         Assert.Contains(DateTime.Today.AddYears(1).Year.ToString(), Text(student, "Label3"));
 
         // A page handed in is kept under the site without its extension, so the server never runs it.
-        var stored = Path.Combine(AppContext.BaseDirectory, "../../../../002_ObraLio/src/MemberPages/TeacherPages/Riesenia", user);
+        var stored = Path.Combine(AppContext.BaseDirectory, "../../../../ObraLio/MemberPages/TeacherPages/Riesenia", user);
         await StudentSteps.HandIn(student, s.Subject, s.Open, "prve", "Default.aspx", "prvy subor"u8.ToArray());
         Assert.Equal("Úspešne ste odoslali riešenie.", Text(student, "Label5"));
         Assert.Equal("", Path.GetExtension(Assert.Single(Directory.GetFiles(stored))));

@@ -17,7 +17,7 @@ static class Program
     {
         const int port = 1433;
         const string mariaDb = "Server=127.0.0.1;Port=3306;User ID=obralio;Password=obralio;Database=ASPNETDB";
-        string schema = Path.Combine("002_ObraLio", "src", "App_Data", "ASPNETDB.sql");
+        string schema = Path.Combine("ObraLio", "App_Data", "ASPNETDB.sql");
         bool recreate = false;
         for (int i = 0; i < args.Length; i++)
         {
