@@ -123,4 +123,3 @@ namespace ObraLio
 		}
 	}
 }
-#pragma warning restore 1591

@@ -16,7 +16,7 @@ namespace ObraLio.MemberPages.StudentPages
         {
             // Fill the list only on first load; rebinding on postback would jump back to the first
             // course and lose the student's choice.
-            if (Page.IsPostBack == false)
+            if (!Page.IsPostBack)
             {
                 DBClassDataContext db = new DBClassDataContext();
                 // With no courses SelectedValue is empty, and the Guid constructor below throws.

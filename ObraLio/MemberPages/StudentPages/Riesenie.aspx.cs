@@ -70,7 +70,7 @@ namespace ObraLio.MemberPages.StudentPages
             var rieseniaDB = from r in db.RiesenieDBs
                             where r.UserName == User.Identity.Name && r.EtapaId.ToString() == etapaId
                             select r;
-            Boolean novy = rieseniaDB.Count() > 0 ? false : true;
+            Boolean novy = rieseniaDB.Count() == 0;
             String rieseniePath = MapPath(".") + "\\.." + "\\TeacherPages\\Riesenia" + "\\" + User.Identity.Name;
             
             var deadline = (from r in db.Etapas
@@ -107,7 +107,7 @@ namespace ObraLio.MemberPages.StudentPages
                         System.IO.Directory.CreateDirectory(rieseniePath);
                     }
                 }
-                catch (Exception ex) { ex = ex; }
+                catch (Exception) { }
                 
 
                 if (FileUpload1.HasFile)
@@ -151,7 +151,7 @@ namespace ObraLio.MemberPages.StudentPages
                         System.IO.Directory.CreateDirectory(rieseniePath);
                     }
                 }
-                catch (Exception ex) { }
+                catch (Exception) { }
                 
 
                 if (FileUpload1.HasFile)

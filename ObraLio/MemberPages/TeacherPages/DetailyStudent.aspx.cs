@@ -89,7 +89,7 @@ namespace ObraLio.MemberPages.TeacherPages
             // subjects.
             var rieseie = (from r in db.RiesenieDBs
                            where r.UserName == DropDownList2.SelectedValue && r.Etapa.PredmetId.ToString() == DropDownList1.SelectedValue
-                           select new { r.Etapa.Nazov, r.Cas, r.Opravil, r.aspnet_User1.LastName, r.aspnet_User1.FirstName, r.Body, r.Subor, r.Neskoro, r.Opravene, r.Popis, r.Uzamknute, r.RiesenieId, r.Etapa.Deadline}).AsQueryable();
+                           select new { r.Etapa.Nazov, r.Cas, r.Opravil, r.aspnet_User1.LastName, r.aspnet_User1.FirstName, r.Body, r.Subor, r.Neskoro, r.Opravene, r.Popis, r.Uzamknute, r.RiesenieId, r.Etapa.Deadline});
             
             ListView2.DataSourceID = null;
             ListView2.DataSource = rieseie;
@@ -112,7 +112,7 @@ namespace ObraLio.MemberPages.TeacherPages
         }
         protected void ListView2_ItemCommand(object sender, ListViewCommandEventArgs e)
         {
-            if (e.CommandName.ToString() =="down")
+            if (e.CommandName =="down")
             {
                 string riesenieid = e.CommandArgument.ToString();
 
@@ -125,7 +125,6 @@ namespace ObraLio.MemberPages.TeacherPages
                 string fileName = MapPath(rieseniedb.Cesta);
                 
                 string imeSuboru = rieseniedb.Subor;
-                string extension = System.IO.Path.GetExtension(rieseniedb.Cesta);
                 string contentType = rieseniedb.ContentType;
 
                 //Stiahneme ho zo servera

@@ -34,7 +34,7 @@ namespace ObraLio.MemberPages.TeacherPages
                 case "Username":
                 case "Opravil":
                     orderBy = Expression.Lambda<Func<RiesenieDB, object>>(Expression.Property(prvak, RadioButtonList1.SelectedValue), prvak);
-                    if (CheckBox4.Checked == true)
+                    if (CheckBox4.Checked)
                     {
                         
                             var query = databaza.RiesenieDBs.
@@ -80,7 +80,7 @@ namespace ObraLio.MemberPages.TeacherPages
                     }
                     break;
                 case "aspnet_User.LastName":
-                    if (CheckBox4.Checked == true)
+                    if (CheckBox4.Checked)
                     {
                         
                             var query3 = databaza.RiesenieDBs.
@@ -126,7 +126,7 @@ namespace ObraLio.MemberPages.TeacherPages
                     }
                     break;
                 case "aspnet_User1.LastName":
-                    if (CheckBox4.Checked == true)
+                    if (CheckBox4.Checked)
                     {
                         
                             var query3 = databaza.RiesenieDBs.
@@ -173,7 +173,7 @@ namespace ObraLio.MemberPages.TeacherPages
                     break;
                 case "Cas":
                     orderBy2 = Expression.Lambda<Func<RiesenieDB, DateTime>>(Expression.Property(prvak, RadioButtonList1.SelectedValue), prvak);
-                    if (CheckBox4.Checked == true)
+                    if (CheckBox4.Checked)
                     {
                         
                             var query4 = databaza.RiesenieDBs.
@@ -220,7 +220,7 @@ namespace ObraLio.MemberPages.TeacherPages
                     break;
                 case "Body":
                     orderBy3 = Expression.Lambda<Func<RiesenieDB, double>>(Expression.Property(prvak, RadioButtonList1.SelectedValue), prvak);
-                    if (CheckBox4.Checked == true)
+                    if (CheckBox4.Checked)
                     {
                         
                             var query5 = databaza.RiesenieDBs.
@@ -307,7 +307,7 @@ namespace ObraLio.MemberPages.TeacherPages
         {
             CompareValidator ValidatorId = (CompareValidator)e.Item.FindControl("CompareValidator1");
             ValidatorId.Validate();
-            if (ValidatorId.IsValid == true)
+            if (ValidatorId.IsValid)
             {
 
                 string riesenieid = DataList1.DataKeys[e.Item.ItemIndex].ToString();
@@ -388,7 +388,7 @@ namespace ObraLio.MemberPages.TeacherPages
 
         protected void DataList1_ItemCommand(object source, DataListCommandEventArgs e)
         {
-            if (e.CommandName.ToString() == "down")
+            if (e.CommandName == "down")
             {
                 string id = e.CommandArgument.ToString();
 
@@ -397,7 +397,6 @@ namespace ObraLio.MemberPages.TeacherPages
 
                 string filepath = MapPath(file.Cesta);
                 string filename = file.Subor;
-                string ext = System.IO.Path.GetExtension(file.Cesta);
                 string type = file.ContentType;
 
                 Response.AppendHeader("content-disposition", "attachment; filename*=UTF-8''" + Uri.EscapeDataString(filename));
