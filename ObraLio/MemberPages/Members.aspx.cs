@@ -106,7 +106,7 @@ namespace ObraLio.MemberPages
             u.LastName = PriezviskoText.Text;
             u.ShortcutOfClass = OdborText.Text;
             db.SubmitChanges();
-            var r2 = db.aspnet_Users.Join(db.aspnet_Memberships,
+            var membership = db.aspnet_Users.Join(db.aspnet_Memberships,
                                             r => r.UserId,
                                             r2 => r2.UserId,
                                             (r, r2) => new { r, r2 })
@@ -114,7 +114,7 @@ namespace ObraLio.MemberPages
                                     .Select(r => r.r2)
                                     .First();
 
-            r2.Email = EmailText.Text;
+            membership.Email = EmailText.Text;
             db.SubmitChanges();
         }
         /// <summary>

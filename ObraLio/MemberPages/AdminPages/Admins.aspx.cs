@@ -109,10 +109,10 @@ namespace ObraLio.MemberPages.AdminPages
 
                 // Remove all "riešenia" that were taken with user to be deleted
                 // Update instances of other users' "riešenia" which were verified by user to be deleted
-                var db_set = from r in db.RiesenieDBs where r.UserName == meno select r;
+                var riesenia = from r in db.RiesenieDBs where r.UserName == meno select r;
                 // Deletes are only queued; nothing reaches the database until SubmitChanges, so a
                 // failure before that leaves every table untouched.
-                db.RiesenieDBs.DeleteAllOnSubmit(db_set);
+                db.RiesenieDBs.DeleteAllOnSubmit(riesenia);
 
                 // Solutions owned by the deleted user are already queued for deletion, so this
                 // reassigns only other users' solutions that this user verified.

@@ -51,7 +51,7 @@ namespace ObraLio.MemberPages.StudentPages
         protected void DropDownList2_SelectedIndexChanged(object sender, EventArgs e)
         {
             DBClassDataContext db = new DBClassDataContext();
-            var etapy = from r in db.RiesenieDBs
+            var riesenia = from r in db.RiesenieDBs
                          where r.Etapa.PredmetId.ToString() == DropDownList2.SelectedValue
                          && r.UserName == this.Page.User.Identity.Name
                          select new
@@ -78,7 +78,7 @@ namespace ObraLio.MemberPages.StudentPages
             // The total shown is the points stored on the enrolment row, not a sum of the stage
             // points listed below.
             Label4.Text = ziskane.ToString();
-            DataList1.DataSource = etapy;
+            DataList1.DataSource = riesenia;
             DataList1.DataBind();
         }
     }

@@ -9,11 +9,11 @@ namespace ObraLio.MemberPages.StudentPages
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            DBClassDataContext myDataClassDataContext = new DBClassDataContext();
+            DBClassDataContext db = new DBClassDataContext();
             // Only items of subjects the current user is enrolled in and not marked teacher-only,
             // newest first.
-            var list = from r1 in myDataClassDataContext.Novinkas
-                         join r2 in myDataClassDataContext.StudentPredmets
+            var list = from r1 in db.Novinkas
+                         join r2 in db.StudentPredmets
                          on r1.PredmetId equals r2.PredmetId
                          where r2.UserName == User.Identity.Name && r1.LenUcitelom == false
                          orderby r1.Cas descending

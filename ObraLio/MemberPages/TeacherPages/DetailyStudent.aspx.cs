@@ -68,11 +68,11 @@ namespace ObraLio.MemberPages.TeacherPages
             DBClassDataContext db = new DBClassDataContext();
 
             //database+DropDown1->dropdown2
-            var pouzp = from r in db.StudentPredmets
+            var studenti = from r in db.StudentPredmets
                         where r.PredmetId.ToString() == DropDownList1.SelectedValue
                         select new { r.UserName ,r.PredmetId};
 
-            DropDownList2.DataSource = pouzp;
+            DropDownList2.DataSource = studenti;
             DropDownList2.DataTextField = "UserName";
             DropDownList2.DataValueField = "UserName";
             DropDownList2.DataBind();
@@ -87,22 +87,22 @@ namespace ObraLio.MemberPages.TeacherPages
 
             // Filtering on subject too keeps out solutions the same student submitted in other
             // subjects.
-            var rieseie = (from r in db.RiesenieDBs
+            var riesenia = (from r in db.RiesenieDBs
                            where r.UserName == DropDownList2.SelectedValue && r.Etapa.PredmetId.ToString() == DropDownList1.SelectedValue
                            select new { r.Etapa.Nazov, r.Cas, r.Opravil, r.aspnet_User1.LastName, r.aspnet_User1.FirstName, r.Body, r.Subor, r.Neskoro, r.Opravene, r.Popis, r.Uzamknute, r.RiesenieId, r.Etapa.Deadline});
             
             ListView2.DataSourceID = null;
-            ListView2.DataSource = rieseie;
+            ListView2.DataSource = riesenia;
                 ListView2.DataBind();
 
 
-            var headline=from r in db.StudentPredmets
+            var body=from r in db.StudentPredmets
                                where r.PredmetId.ToString()==DropDownList1.SelectedValue && r.UserName==DropDownList2.SelectedValue
                                     select  r.Body;
             // A student without an enrollment row for this subject shows 0 points.
-            if (headline.Count() > 0)
+            if (body.Count() > 0)
             {
-                Label4.Text = headline.First().ToString();
+                Label4.Text = body.First().ToString();
             }
             else
             {
@@ -122,18 +122,18 @@ namespace ObraLio.MemberPages.TeacherPages
 
 
 
-                string fileName = MapPath(rieseniedb.Cesta);
+                string filePath = MapPath(rieseniedb.Cesta);
                 
-                string imeSuboru = rieseniedb.Subor;
+                string menoSuboru = rieseniedb.Subor;
                 string contentType = rieseniedb.ContentType;
 
                 //Stiahneme ho zo servera
                 Response.AppendHeader("content-disposition",
-                   "attachment; filename*=UTF-8''" + Uri.EscapeDataString(imeSuboru));
+                   "attachment; filename*=UTF-8''" + Uri.EscapeDataString(menoSuboru));
                 
 
                 Response.ContentType = contentType;
-                Response.WriteFile(fileName);
+                Response.WriteFile(filePath);
                 // Ends the response so no page markup follows the file bytes.
                 Response.End();
             }

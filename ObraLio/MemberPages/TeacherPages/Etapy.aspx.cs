@@ -52,14 +52,14 @@ namespace ObraLio.MemberPages.TeacherPages
         }
         protected void DataList1_UpdateCommand(object source, DataListCommandEventArgs e)
         {
-            string Original_etapaid = DataList1.DataKeys[e.Item.ItemIndex].ToString();
+            string etapaid = DataList1.DataKeys[e.Item.ItemIndex].ToString();
 
             string nazov = ((TextBox)e.Item.FindControl("TextBox1")).Text;
             string popis = ((TextBox)e.Item.FindControl("TextBox2")).Text;
             DateTime deadline = ((Calendar)e.Item.FindControl("Calendar2")).SelectedDate;
             DBClassDataContext db = new DBClassDataContext();
             var list = from r in db.Etapas
-                       where r.EtapaId.ToString() == Original_etapaid
+                       where r.EtapaId.ToString() == etapaid
                        select r;
             Etapa etap = list.First();
             etap.Nazov = nazov;

@@ -17,23 +17,23 @@ namespace ObraLio.MemberPages.TeacherPages
         {
             DBClassDataContext databaza = new DBClassDataContext();
 
-            var prvak = Expression.Parameter(typeof(RiesenieDB), "r");
+            var parameter = Expression.Parameter(typeof(RiesenieDB), "r");
             string noresult = "Daným kritériám nevyhovujú žiadne riešenia.";
-            string used = "Deadline etapy: ";
-            string la = " ";
+            string deadlineText = "Deadline etapy: ";
+            string blank = " ";
             riesenieDiv.Visible = false;
-            Label7.Text = la;
-            Label5.Text = la;
+            Label7.Text = blank;
+            Label5.Text = blank;
 
             Expression<Func<RiesenieDB, object>> orderBy;
-            Expression<Func<RiesenieDB, DateTime>> orderBy2;
-            Expression<Func<RiesenieDB, double>> orderBy3;
+            Expression<Func<RiesenieDB, DateTime>> orderByCas;
+            Expression<Func<RiesenieDB, double>> orderByBody;
 
             switch (RadioButtonList1.SelectedValue)
             {
                 case "Username":
                 case "Opravil":
-                    orderBy = Expression.Lambda<Func<RiesenieDB, object>>(Expression.Property(prvak, RadioButtonList1.SelectedValue), prvak);
+                    orderBy = Expression.Lambda<Func<RiesenieDB, object>>(Expression.Property(parameter, RadioButtonList1.SelectedValue), parameter);
                     if (CheckBox4.Checked)
                     {
                         
@@ -44,9 +44,9 @@ namespace ObraLio.MemberPages.TeacherPages
                         if (query.Count() > 0)
                         {
                             riesenieDiv.Visible = true;
-                            Label7.Text = used;
+                            Label7.Text = deadlineText;
                             Label5.Text = query.First().Deadline.ToString();
-                            Label8.Text = la;
+                            Label8.Text = blank;
                             DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
@@ -59,22 +59,22 @@ namespace ObraLio.MemberPages.TeacherPages
                     }
                     else
                     {
-                        var query2 = databaza.RiesenieDBs.
+                        var query = databaza.RiesenieDBs.
                             Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderBy(orderBy).
                             Select(r => new { r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis, r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
-                        if (query2.Count() > 0)
+                        if (query.Count() > 0)
                         {
                             riesenieDiv.Visible = true;
-                            Label7.Text = used;
-                            Label5.Text = query2.First().Deadline.ToString();
-                            Label8.Text = la;
-                            DataList1.DataSource = query2;
+                            Label7.Text = deadlineText;
+                            Label5.Text = query.First().Deadline.ToString();
+                            Label8.Text = blank;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                         else
                         {
                             Label8.Text = noresult;
-                            DataList1.DataSource = query2;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                     }
@@ -83,44 +83,44 @@ namespace ObraLio.MemberPages.TeacherPages
                     if (CheckBox4.Checked)
                     {
                         
-                            var query3 = databaza.RiesenieDBs.
+                            var query = databaza.RiesenieDBs.
                             Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderByDescending(r => r.aspnet_User.LastName).
                             Select(r => new {r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis , r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
                         
-                        if (query3.Count() > 0)
+                        if (query.Count() > 0)
                         {
                             riesenieDiv.Visible = true;
-                            Label7.Text = used;
-                            Label5.Text = query3.First().Deadline.ToString();
-                            Label8.Text = la;
-                            DataList1.DataSource = query3;
+                            Label7.Text = deadlineText;
+                            Label5.Text = query.First().Deadline.ToString();
+                            Label8.Text = blank;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                         else
                         {
                             Label8.Text = noresult;
-                            DataList1.DataSource = query3;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                     }
                     else
                     {
-                        var query3 = databaza.RiesenieDBs.
+                        var query = databaza.RiesenieDBs.
                             Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderBy(r => r.aspnet_User.LastName).
                             Select(r => new { r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis, r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
-                        if (query3.Count() > 0)
+                        if (query.Count() > 0)
                         {
                             riesenieDiv.Visible = true;
-                            Label7.Text = used;
-                            Label5.Text = query3.First().Deadline.ToString();
-                            Label8.Text = la;
-                            DataList1.DataSource = query3;
+                            Label7.Text = deadlineText;
+                            Label5.Text = query.First().Deadline.ToString();
+                            Label8.Text = blank;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                         else
                         {
                             Label8.Text = noresult;
-                            DataList1.DataSource = query3;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                     }
@@ -129,138 +129,138 @@ namespace ObraLio.MemberPages.TeacherPages
                     if (CheckBox4.Checked)
                     {
                         
-                            var query3 = databaza.RiesenieDBs.
+                            var query = databaza.RiesenieDBs.
                             Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderByDescending(r => r.aspnet_User1.LastName).
                             Select(r => new {r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis , r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
                         
-                        if (query3.Count() > 0)
+                        if (query.Count() > 0)
                         {
                             riesenieDiv.Visible = true;
-                            Label7.Text = used;
-                            Label5.Text = query3.First().Deadline.ToString();
-                            Label8.Text = la;
-                            DataList1.DataSource = query3;
+                            Label7.Text = deadlineText;
+                            Label5.Text = query.First().Deadline.ToString();
+                            Label8.Text = blank;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                         else
                         {
                             Label8.Text = noresult;
-                            DataList1.DataSource = query3;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                     }
                     else
                     {
-                        var query3 = databaza.RiesenieDBs.
+                        var query = databaza.RiesenieDBs.
                             Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderBy(r => r.aspnet_User1.LastName).
                             Select(r => new { r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis, r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
-                        if (query3.Count() > 0)
+                        if (query.Count() > 0)
                         {
                             riesenieDiv.Visible = true;
-                            Label7.Text = used;
-                            Label5.Text = query3.First().Deadline.ToString();
-                            Label8.Text = la;
-                            DataList1.DataSource = query3;
+                            Label7.Text = deadlineText;
+                            Label5.Text = query.First().Deadline.ToString();
+                            Label8.Text = blank;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                         else
                         {
                             Label8.Text = noresult;
-                            DataList1.DataSource = query3;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                     }
                     break;
                 case "Cas":
-                    orderBy2 = Expression.Lambda<Func<RiesenieDB, DateTime>>(Expression.Property(prvak, RadioButtonList1.SelectedValue), prvak);
+                    orderByCas = Expression.Lambda<Func<RiesenieDB, DateTime>>(Expression.Property(parameter, RadioButtonList1.SelectedValue), parameter);
                     if (CheckBox4.Checked)
                     {
                         
-                            var query4 = databaza.RiesenieDBs.
-                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderByDescending(orderBy2).
+                            var query = databaza.RiesenieDBs.
+                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderByDescending(orderByCas).
                             Select(r => new {r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis , r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
                         
-                        if (query4.Count() > 0)
+                        if (query.Count() > 0)
                         {
                             riesenieDiv.Visible = true;
-                            Label7.Text = used;
-                            Label5.Text = query4.First().Deadline.ToString();
-                            Label8.Text = la;
-                            DataList1.DataSource = query4;
+                            Label7.Text = deadlineText;
+                            Label5.Text = query.First().Deadline.ToString();
+                            Label8.Text = blank;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                         else
                         {
                             Label8.Text = noresult;
-                            DataList1.DataSource = query4;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                     }
                     else
                     {
-                        var query4 = databaza.RiesenieDBs.
-                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderBy(orderBy2).
+                        var query = databaza.RiesenieDBs.
+                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderBy(orderByCas).
                             Select(r => new { r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis, r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
-                        if (query4.Count() > 0)
+                        if (query.Count() > 0)
                         {
                             riesenieDiv.Visible = true;
-                            Label7.Text = used;
-                            Label5.Text = query4.First().Deadline.ToString();
-                            Label8.Text = la;
-                            DataList1.DataSource = query4;
+                            Label7.Text = deadlineText;
+                            Label5.Text = query.First().Deadline.ToString();
+                            Label8.Text = blank;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                         else
                         {
                             Label8.Text = noresult;
-                            DataList1.DataSource = query4;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                     }
                     break;
                 case "Body":
-                    orderBy3 = Expression.Lambda<Func<RiesenieDB, double>>(Expression.Property(prvak, RadioButtonList1.SelectedValue), prvak);
+                    orderByBody = Expression.Lambda<Func<RiesenieDB, double>>(Expression.Property(parameter, RadioButtonList1.SelectedValue), parameter);
                     if (CheckBox4.Checked)
                     {
                         
-                            var query5 = databaza.RiesenieDBs.
-                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderByDescending(orderBy3).
+                            var query = databaza.RiesenieDBs.
+                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderByDescending(orderByBody).
                             Select(r => new {r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis , r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
                         
-                        if (query5.Count() > 0)
+                        if (query.Count() > 0)
                         {
                             riesenieDiv.Visible = true;
-                            Label7.Text = used;
-                            Label5.Text = query5.First().Deadline.ToString();
-                            Label8.Text = la;
-                            DataList1.DataSource = query5;
+                            Label7.Text = deadlineText;
+                            Label5.Text = query.First().Deadline.ToString();
+                            Label8.Text = blank;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                         else
                         {
                             Label8.Text = noresult;
-                            DataList1.DataSource = query5;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                     }
                     else
                     {
-                        var query5 = databaza.RiesenieDBs.
-                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderBy(orderBy3).
+                        var query = databaza.RiesenieDBs.
+                            Where(r => r.EtapaId.ToString() == this.DropDownList2.SelectedValue && r.Opravene == this.CheckBox5.Checked && r.Neskoro == this.CheckBox6.Checked).OrderBy(orderByBody).
                             Select(r => new { r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Cas, r.Popis, r.Uzamknute, r.Opravene, r.Body, r.Opravil, OpFirst = r.aspnet_User1.FirstName, OpLast = r.aspnet_User1.LastName, r.RiesenieId, r.Subor, r.Etapa.Deadline, r.Cesta });
-                        if (query5.Count() > 0)
+                        if (query.Count() > 0)
                         {
                             riesenieDiv.Visible = true;
-                            Label7.Text = used;
-                            Label5.Text = query5.First().Deadline.ToString();
-                            Label8.Text = la;
-                            DataList1.DataSource = query5;
+                            Label7.Text = deadlineText;
+                            Label5.Text = query.First().Deadline.ToString();
+                            Label8.Text = blank;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                         else
                         {
                             Label8.Text = noresult;
-                            DataList1.DataSource = query5;
+                            DataList1.DataSource = query;
                             DataList1.DataBind();
                         }
                     }
@@ -293,9 +293,9 @@ namespace ObraLio.MemberPages.TeacherPages
         {
             DBClassDataContext databaza = new DBClassDataContext();
             string riesenieid = DataList1.DataKeys[e.Item.ItemIndex].ToString();
-            var query = databaza.RiesenieDBs.Where(r => r.RiesenieId.ToString() == riesenieid).First();
+            var riesenie = databaza.RiesenieDBs.Where(r => r.RiesenieId.ToString() == riesenieid).First();
 
-            databaza.RiesenieDBs.DeleteOnSubmit(query);
+            databaza.RiesenieDBs.DeleteOnSubmit(riesenie);
             databaza.SubmitChanges();
 
             this.DataList1.EditItemIndex = -1;
@@ -305,9 +305,9 @@ namespace ObraLio.MemberPages.TeacherPages
 
         protected void DataList1_UpdateCommand(object source, DataListCommandEventArgs e)
         {
-            CompareValidator ValidatorId = (CompareValidator)e.Item.FindControl("CompareValidator1");
-            ValidatorId.Validate();
-            if (ValidatorId.IsValid)
+            CompareValidator validator = (CompareValidator)e.Item.FindControl("CompareValidator1");
+            validator.Validate();
+            if (validator.IsValid)
             {
 
                 string riesenieid = DataList1.DataKeys[e.Item.ItemIndex].ToString();
@@ -318,25 +318,25 @@ namespace ObraLio.MemberPages.TeacherPages
 
                 DBClassDataContext databaza = new DBClassDataContext();
 
-                var query = databaza.RiesenieDBs.Where(r => r.RiesenieId.ToString() == riesenieid).First();
-                query.Body = Convert.ToDouble(newpoints);
-                query.Uzamknute = lock1;
-                query.Opravil = User.Identity.Name;
-                query.Opravene = true;
+                var riesenie = databaza.RiesenieDBs.Where(r => r.RiesenieId.ToString() == riesenieid).First();
+                riesenie.Body = Convert.ToDouble(newpoints);
+                riesenie.Uzamknute = lock1;
+                riesenie.Opravil = User.Identity.Name;
+                riesenie.Opravene = true;
 
                 databaza.SubmitChanges();
 
-                var query2 = databaza.RiesenieDBs.Where(r => r.UserName == userName && r.Etapa.PredmetId.ToString() == this.DropDownList1.SelectedValue);
+                var riesenia = databaza.RiesenieDBs.Where(r => r.UserName == userName && r.Etapa.PredmetId.ToString() == this.DropDownList1.SelectedValue);
 
-                double number = 0;
-                foreach (RiesenieDB item in query2)
+                double body = 0;
+                foreach (RiesenieDB item in riesenia)
                 {
-                    number = number + item.Body;
+                    body = body + item.Body;
                 }
 
-                var query3 = databaza.StudentPredmets.Where(r => r.UserName == userName && r.PredmetId.ToString() == this.DropDownList1.SelectedValue).First();
+                var studentPredmet = databaza.StudentPredmets.Where(r => r.UserName == userName && r.PredmetId.ToString() == this.DropDownList1.SelectedValue).First();
 
-                query3.Body = number;
+                studentPredmet.Body = body;
 
                 databaza.SubmitChanges();
 

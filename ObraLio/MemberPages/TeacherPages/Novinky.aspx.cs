@@ -71,7 +71,7 @@ namespace ObraLio.MemberPages.TeacherPages
 
             // The edit template must contain TextBox3, TextBox4 and CheckBox3; FindControl returns
             // null otherwise and the cast line throws.
-            bool tlenucitelia = ((CheckBox)e.Item.FindControl("CheckBox3")).Checked;
+            bool lenUcitelom = ((CheckBox)e.Item.FindControl("CheckBox3")).Checked;
 
             
             DBClassDataContext db = new DBClassDataContext();
@@ -81,7 +81,7 @@ namespace ObraLio.MemberPages.TeacherPages
             // Saving an edit resets Cas to now, so an edited item moves to the top of the
             // newest-first student list.
             n.Cas = DateTime.Now;
-            n.LenUcitelom = tlenucitelia;
+            n.LenUcitelom = lenUcitelom;
             db.SubmitChanges();
 
             DataList1.EditItemIndex = -1;

@@ -38,7 +38,7 @@ namespace ObraLio.MemberPages.TeacherPages
       
             // SelectedValue is stored as VeduciName, so the dropdown's value field must carry the
             // name, not an id.
-            string veduci2 = ((DropDownList)e.Item.FindControl("DropDownList1")).SelectedValue;
+            string veduci = ((DropDownList)e.Item.FindControl("DropDownList1")).SelectedValue;
 
             
             DBClassDataContext db = new DBClassDataContext();
@@ -48,7 +48,7 @@ namespace ObraLio.MemberPages.TeacherPages
             Predmet p = db.Predmets.Where(r => r.PredmetId.ToString() == predmetid).First();
             p.Nazov = nazov;
             p.Popis = popis;
-            p.VeduciName = veduci2;
+            p.VeduciName = veduci;
             db.SubmitChanges();
 
             // Reset to -1 before rebinding so the list leaves edit mode after saving; otherwise

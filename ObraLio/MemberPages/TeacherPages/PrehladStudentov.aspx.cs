@@ -30,8 +30,8 @@ namespace ObraLio.MemberPages.TeacherPages {
         protected void DropDownList1_SelectedIndexChanged (object sender, EventArgs e) {
             DBClassDataContext dbContext = new DBClassDataContext();
             var parameter = Expression.Parameter(typeof(StudentPredmet), "r");
-            Expression<Func<StudentPredmet, object>> orderMethodName;
-            Expression<Func<StudentPredmet, double>> orderMethodBody;
+            Expression<Func<StudentPredmet, object>> orderByUserName;
+            Expression<Func<StudentPredmet, double>> orderByBody;
 
             // A value outside these three cases leaves the list as it was bound before.
             switch ( RadioButtonList1.SelectedValue ) {
@@ -39,9 +39,9 @@ namespace ObraLio.MemberPages.TeacherPages {
                     // Expression.Property throws if the selected value is not a property of
                     // StudentPredmet, so the radio item's value must match the property name
                     // exactly.
-                    MemberExpression sortKeyMethodName = Expression.Property(parameter, RadioButtonList1.SelectedValue);
-                    orderMethodName = Expression.Lambda<Func<StudentPredmet, object>>
-                        (sortKeyMethodName, parameter);
+                    MemberExpression sortKeyUserName = Expression.Property(parameter, RadioButtonList1.SelectedValue);
+                    orderByUserName = Expression.Lambda<Func<StudentPredmet, object>>
+                        (sortKeyUserName, parameter);
 
                     if ( CheckBox4.Checked ) {
                         // CheckBox4 checked means descending order. Rows are kept when Potvrdene
@@ -49,7 +49,7 @@ namespace ObraLio.MemberPages.TeacherPages {
                         // enrolments and an unchecked one the confirmed ones.
                         var sortedPredmety = dbContext.StudentPredmets
                             .Where(r => r.PredmetId.ToString() == DropDownList1.SelectedValue && r.Potvrdene != CheckBox5.Checked)
-                            .OrderByDescending(orderMethodName)
+                            .OrderByDescending(orderByUserName)
                             .Select(r => new
                             { r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Body, r.PredmetStudentId, r.ZasielanieEmail });
                         // DataSourceID is cleared before DataSource is set, since a ListView may
@@ -64,7 +64,7 @@ namespace ObraLio.MemberPages.TeacherPages {
                     else {
                         var sortedPredmety = dbContext.StudentPredmets
                             .Where(r => r.PredmetId.ToString() == DropDownList1.SelectedValue && r.Potvrdene != CheckBox5.Checked)
-                            .OrderBy(orderMethodName)
+                            .OrderBy(orderByUserName)
                             .Select(r => new
                                 { r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Body, r.PredmetStudentId, r.ZasielanieEmail });
                         ListView1.DataSourceID = null;
@@ -99,14 +99,14 @@ namespace ObraLio.MemberPages.TeacherPages {
                 case "Body":
                     // The lambda is typed to return double, so Body must be a double property; any
                     // other type makes Expression.Lambda throw here.
-                    MemberExpression sortKeyMethodBody = Expression.Property(parameter, RadioButtonList1.SelectedValue);
-                    orderMethodBody = Expression.Lambda<Func<StudentPredmet, double>>
-                            (sortKeyMethodBody, parameter);
+                    MemberExpression sortKeyBody = Expression.Property(parameter, RadioButtonList1.SelectedValue);
+                    orderByBody = Expression.Lambda<Func<StudentPredmet, double>>
+                            (sortKeyBody, parameter);
 
                     if ( CheckBox4.Checked ) {
                         var sortedPredmety = dbContext.StudentPredmets
                             .Where(r => r.PredmetId.ToString() == DropDownList1.SelectedValue && r.Potvrdene != CheckBox5.Checked)
-                            .OrderByDescending(orderMethodBody)
+                            .OrderByDescending(orderByBody)
                             .Select(r => new
                                 { r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Body, r.PredmetStudentId, r.ZasielanieEmail });
                         ListView1.DataSourceID = null;
@@ -116,7 +116,7 @@ namespace ObraLio.MemberPages.TeacherPages {
                     else {
                         var sortedPredmety = dbContext.StudentPredmets
                             .Where(r => r.PredmetId.ToString() == DropDownList1.SelectedValue && r.Potvrdene != CheckBox5.Checked)
-                            .OrderBy(orderMethodBody)
+                            .OrderBy(orderByBody)
                             .Select(r => new
                                 { r.UserName, r.aspnet_User.FirstName, r.aspnet_User.LastName, r.Body, r.PredmetStudentId, r.ZasielanieEmail });
                         ListView1.DataSourceID = null;

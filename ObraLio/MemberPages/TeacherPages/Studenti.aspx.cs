@@ -36,7 +36,7 @@ namespace ObraLio.MemberPages.TeacherPages
             string ziadostiid = e.CommandArgument.ToString();
             // First throws if no request matches, for example when another teacher already granted
             // it and the row was deleted.
-            Ziadosti zad = db.Ziadostis.First(r => r.Ziadostid.ToString() == ziadostiid);
+            Ziadosti ziadost = db.Ziadostis.First(r => r.Ziadostid.ToString() == ziadostiid);
             if (e.CommandName == "prijat")
             {
 
@@ -44,17 +44,17 @@ namespace ObraLio.MemberPages.TeacherPages
                 {
                     // Any failure here, such as the user already being in the role, is swallowed,
                     // and the request is deleted even when no role was assigned.
-                    Roles.AddUserToRole(zad.UserName, zad.Rola);
+                    Roles.AddUserToRole(ziadost.UserName, ziadost.Rola);
                 }
                 catch (Exception)
                 {
                 }
-                db.Ziadostis.DeleteOnSubmit(zad);
+                db.Ziadostis.DeleteOnSubmit(ziadost);
                 db.SubmitChanges();
             }
             else if (e.CommandName == "odmietnut")
             {
-                zad.Zamietnuty = true;
+                ziadost.Zamietnuty = true;
                 db.SubmitChanges();
             }
             // Rebinds from the database so a granted request disappears and a rejected one moves
@@ -95,11 +95,11 @@ namespace ObraLio.MemberPages.TeacherPages
             // stays stored until it is granted.
             bool zamietnuty = CheckBox1.Checked;
             DBClassDataContext db = new DBClassDataContext();
-            var r = from a in db.Ziadostis
+            var ziadosti = from a in db.Ziadostis
                     join b in db.aspnet_Users on a.UserName equals b.UserName
                     where a.Zamietnuty == zamietnuty
                     select new { Meno = b.FirstName, Priezvisko = b.LastName, Trieda = b.ShortcutOfClass, Rola = a.Rola, UserName = b.UserName, ZiadostiId = a.Ziadostid };
-            Repeater1.DataSource = r;
+            Repeater1.DataSource = ziadosti;
             Repeater1.DataBind();
 
         }

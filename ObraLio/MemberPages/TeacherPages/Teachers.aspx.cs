@@ -20,23 +20,23 @@ namespace ObraLio.MemberPages.TeacherPages
         {
             if(CheckBox2.Checked)
             {
-                DBClassDataContext daa = new DBClassDataContext();
+                DBClassDataContext db = new DBClassDataContext();
                 // new Guid throws if the dropdown's selected value is empty or not a GUID.
-                var k = daa.Novinkas.Where(r => r.LenUcitelom == CheckBox1.Checked && r.PredmetId == new Guid(DropDownList1.SelectedValue)).Select(r => new { r.Cas, r.Id, r.LenUcitelom, r.Nadpis, r.Text, r.PredmetId, r.Predmet.Nazov });
+                var novinky = db.Novinkas.Where(r => r.LenUcitelom == CheckBox1.Checked && r.PredmetId == new Guid(DropDownList1.SelectedValue)).Select(r => new { r.Cas, r.Id, r.LenUcitelom, r.Nadpis, r.Text, r.PredmetId, r.Predmet.Nazov });
 
                 // DataSourceID must be cleared before assigning DataSource; having both set
                 // throws.
                 ListView1.DataSourceID = null;
-                ListView1.DataSource = k;
+                ListView1.DataSource = novinky;
                 ListView1.DataBind();
             }
             else
             {
-                DBClassDataContext daa = new DBClassDataContext();
-                var k = daa.Novinkas.Where(r => r.LenUcitelom == CheckBox1.Checked).Select(r => new { r.Cas, r.Id, r.LenUcitelom, r.Nadpis, r.Text, r.PredmetId, r.Predmet.Nazov });
+                DBClassDataContext db = new DBClassDataContext();
+                var novinky = db.Novinkas.Where(r => r.LenUcitelom == CheckBox1.Checked).Select(r => new { r.Cas, r.Id, r.LenUcitelom, r.Nadpis, r.Text, r.PredmetId, r.Predmet.Nazov });
 
                 ListView1.DataSourceID = null;
-                ListView1.DataSource = k;
+                ListView1.DataSource = novinky;
                 ListView1.DataBind();
             }
         }
